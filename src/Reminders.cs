@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using MSOutlook = Microsoft.Office.Interop.Outlook;
 using System.Threading;
 using System.Runtime.InteropServices;
 

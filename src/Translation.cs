@@ -61,7 +61,7 @@ namespace GarreRia
 		/// returned unchanged, with no formatting and no name substitution. Keys are lowercased, so
 		/// they are case-insensitive on the caller's side.
 		/// </summary>
-		public static string Get(string identifier, string resource, string[] variables = null)
+		public static string Get(string identifier, string resource = "general", string[] variables = null)
 		{
 			string specificIdentifier = resource + "." + identifier.ToLower();
 			string generalIdentifier = "general." + identifier.ToLower();

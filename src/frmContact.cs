@@ -21,6 +21,7 @@ namespace GarreRia
         public frmContact(string preloadedName = "", string callback = "")
         {
             InitializeComponent();
+            Translation.ProcessForm(this);
 
             txtName.Text = preloadedName;
 

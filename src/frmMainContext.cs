@@ -18,6 +18,7 @@ namespace GarreRia
         public frmMainContext()
         {
             InitializeComponent();
+            Translation.ProcessForm(this);
             LoadTheme();
             TranslateContextMenu();
         }
@@ -83,7 +84,7 @@ namespace GarreRia
             btnSupport.Visible = true;
             // The arrow sits in the strip below the container, which the red transparency key
             // otherwise leaves see-through.
-            pctArrow.Visible = App.mode == Modes.PRESENCE_REGISTRATION && Partners.config.settings.features.control_panel;
+            pctArrow.Visible = App.mode == Mode.PRESENCE_REGISTRATION && Partners.config.settings.features.control_panel;
             notitieMakenToolStripMenuItem.Visible = Partners.config.settings.features.notes;
 
         }

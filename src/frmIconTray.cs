@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace GarreRia
+{
+    public partial class frmIconTray : Form
+    {
+        public frmIconTray()
+        {
+            InitializeComponent();
+        }
+    }
+}

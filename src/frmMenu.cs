@@ -1,0 +1,55 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace GarreRia
+{
+    /// <summary>
+    /// The small menu beside the active window: switch recording off, or tag the activity.
+    /// </summary>
+    public partial class frmMenu : Form
+    {
+        public bool frmShown = false;
+        public bool suggestionTooltipShown = false;
+
+        public frmMenu()
+        {
+            InitializeComponent();
+            Translation.ProcessForm(this);
+        }
+
+        /// <summary>
+        /// Checked with every detection run: shown while Conditions.MenuFormShown holds, at the
+        /// top right of the active window.
+        /// </summary>
+        public void UpdateVisibility()
+        {
+            frmShown = Conditions.MenuFormShown();
+            Opacity = frmShown ? 1 : 0;
+
+            if (frmShown)
+            {
+                Rectangle edges = Functions.GetDetectedProcessRect();
+                Left = edges.Width - Width - 120;
+                Top = edges.Top;
+            }
+        }
+
+        private void btnRecord_Click(object sender, EventArgs e)
+        {
+            if (Conditions.CanToggleRecordingStatus())
+            {
+                Detection.SetDetection(false);
+                ActiveProcess.Focus();
+            }
+        }
+
+        private void btnTag_Click(object sender, EventArgs e)
+        {
+            if (Conditions.CanTagCurrentProcess())
+            {
+                Forms.frmTag.ShowForm();
+            }
+        }
+    }
+}

@@ -1,0 +1,65 @@
+namespace GarreRia
+{
+    partial class frmTicket
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.lblTicket = new System.Windows.Forms.Label();
+            this.btnClose = new System.Windows.Forms.Button();
+            this.SuspendLayout();
+            // 
+            // lblTicket
+            // 
+            this.lblTicket.Location = new System.Drawing.Point(12, 12);
+            this.lblTicket.Name = "lblTicket";
+            this.lblTicket.Size = new System.Drawing.Size(236, 40);
+            this.lblTicket.TabIndex = 0;
+            this.lblTicket.Text = "NO_TICKET";
+            // 
+            // btnClose
+            // 
+            this.btnClose.Location = new System.Drawing.Point(148, 52);
+            this.btnClose.Name = "btnClose";
+            this.btnClose.Size = new System.Drawing.Size(97, 30);
+            this.btnClose.TabIndex = 1;
+            this.btnClose.Text = "CLOSE";
+            this.btnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            // 
+            // frmTicket
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(260, 90);
+            this.Controls.Add(this.lblTicket);
+            this.Controls.Add(this.btnClose);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.ShowIcon = false;
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.TopMost = true;
+            this.Name = "frmTicket";
+            this.Text = "TITLE";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        internal System.Windows.Forms.Label lblTicket;
+        internal System.Windows.Forms.Button btnClose;
+    }
+}

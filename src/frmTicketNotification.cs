@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace GarreRia
+{
+    public partial class frmTicketNotification : Form
+    {
+        public frmTicketNotification()
+        {
+            InitializeComponent();
+        }
+    }
+}

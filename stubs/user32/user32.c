@@ -1,0 +1,136 @@
+/*
+ * Stand-in for user32.dll on Linux (Mono maps the imports here, see src/App.config): only the
+ * functions GarreRia imports, answered from the X server. A window handle is an X window id.
+ */
+#include <X11/Xlib.h>
+#include <X11/Xatom.h>
+#include <X11/Xutil.h>
+#include <X11/extensions/scrnsaver.h>
+#include <stdint.h>
+#include <string.h>
+#include <time.h>
+
+typedef struct { int32_t left, top, right, bottom; } RECT;
+typedef struct { uint32_t cbSize; uint32_t dwTime; } LASTINPUTINFO;
+
+static Display *display(void)
+{
+    static Display *d = NULL;
+    if (!d) d = XOpenDisplay(NULL);
+    return d;
+}
+
+static int ignore_errors(Display *d, XErrorEvent *e) { (void)d; (void)e; return 0; }
+
+static long window_pid(Display *d, Window w)
+{
+    Atom pid_atom = XInternAtom(d, "_NET_WM_PID", True), type;
+    int format;
+    unsigned long count, after;
+    unsigned char *data = NULL;
+    long pid = 0;
+    if (pid_atom == None) return 0;
+    if (XGetWindowProperty(d, w, pid_atom, 0, 1, False, XA_CARDINAL, &type, &format, &count, &after, &data) == Success && data)
+    {
+        if (count == 1) pid = (long)*(unsigned long *)data;
+        XFree(data);
+    }
+    return pid;
+}
+
+/* The focused window, or the nearest parent of it that names its process. */
+intptr_t GetForegroundWindow(void)
+{
+    Display *d = display();
+    Window focus, root, parent, *children;
+    unsigned int n;
+    int revert;
+    if (!d) return 0;
+    XSetErrorHandler(ignore_errors);
+    XGetInputFocus(d, &focus, &revert);
+    while (focus != None && focus != PointerRoot && !window_pid(d, focus))
+    {
+        if (!XQueryTree(d, focus, &root, &parent, &children, &n)) return 0;
+        if (children) XFree(children);
+        if (parent == root) break;
+        focus = parent;
+    }
+    return (focus == None || focus == PointerRoot) ? 0 : (intptr_t)focus;
+}
+
+uint32_t GetWindowThreadProcessId(intptr_t hwnd, uint32_t *pid)
+{
+    Display *d = display();
+    long p = (d && hwnd) ? window_pid(d, (Window)hwnd) : 0;
+    if (pid) *pid = (uint32_t)p;
+    return (uint32_t)p;
+}
+
+/* Text is UTF-16, as Windows' GetWindowTextW gives it; ASCII and Latin-1 titles are copied as they are. */
+int GetWindowText(intptr_t hwnd, uint16_t *text, int max)
+{
+    Display *d = display();
+    char *name = NULL;
+    int i = 0;
+    if (!d || !hwnd || max <= 0) return 0;
+    if (XFetchName(d, (Window)hwnd, &name) && name)
+    {
+        for (; name[i] && i < max - 1; i++) text[i] = (unsigned char)name[i];
+        XFree(name);
+    }
+    text[i] = 0;
+    return i;
+}
+
+int GetWindowRect(intptr_t hwnd, RECT *rect)
+{
+    Display *d = display();
+    XWindowAttributes attributes;
+    Window child;
+    int x, y;
+    if (!d || !hwnd || !XGetWindowAttributes(d, (Window)hwnd, &attributes)) return 0;
+    XTranslateCoordinates(d, (Window)hwnd, attributes.root, 0, 0, &x, &y, &child);
+    rect->left = x;
+    rect->top = y;
+    rect->right = x + attributes.width;
+    rect->bottom = y + attributes.height;
+    return 1;
+}
+
+int SetForegroundWindow(intptr_t hwnd)
+{
+    Display *d = display();
+    if (!d || !hwnd) return 0;
+    XRaiseWindow(d, (Window)hwnd);
+    XSetInputFocus(d, (Window)hwnd, RevertToParent, CurrentTime);
+    XFlush(d);
+    return 1;
+}
+
+/* X has no taskbar window of that name. */
+intptr_t FindWindow(const uint16_t *className, const uint16_t *windowName)
+{
+    (void)className; (void)windowName;
+    return 0;
+}
+
+/* A hot key would not reach the form's WndProc under Mono, so none is registered. */
+int RegisterHotKey(intptr_t hwnd, int id, unsigned int modifiers, unsigned int key)
+{
+    (void)hwnd; (void)id; (void)modifiers; (void)key;
+    return 0;
+}
+
+/* The time of the last input, on the clock of GetTickCount: now less the X server's idle time. */
+int GetLastInputInfo(LASTINPUTINFO *info)
+{
+    Display *d = display();
+    XScreenSaverInfo *saver;
+    struct timespec now;
+    if (!d || !(saver = XScreenSaverAllocInfo())) return 0;
+    if (!XScreenSaverQueryInfo(d, DefaultRootWindow(d), saver)) { XFree(saver); return 0; }
+    clock_gettime(CLOCK_MONOTONIC, &now);
+    info->dwTime = (uint32_t)(now.tv_sec * 1000 + now.tv_nsec / 1000000 - saver->idle);
+    XFree(saver);
+    return 1;
+}
