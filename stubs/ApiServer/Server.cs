@@ -96,7 +96,10 @@ namespace ApiServer
                 string token = header.StartsWith("Bearer ") ? header.Substring(7) : null;
                 int? userId = token != null && tokens.ContainsKey(token) ? tokens[token] : (int?)null;
 
-                if (path == "auth/tokens" && method == "POST")
+                // A partner's configuration is public: the sign-in reads it before it has a token.
+                if (path.StartsWith("partners/") && method == "GET")
+                    answer = Resources(method, path.Split('/'), HttpUtility.ParseQueryString(""), input, 0, ref status);
+                else if (path == "auth/tokens" && method == "POST")
                     answer = SignIn(input, ref status);
                 else if (userId == null)
                 {

@@ -1,0 +1,63 @@
+using System.Threading.Tasks;
+using GarreRia;
+using Xunit;
+
+namespace GarreRia.Tests
+{
+    public class AuthTests
+    {
+        [Fact]
+        public void SignInStoresTokenAndRefusesWrongPassword()
+        {
+            TestHost.Api.SetSubscription("anna@example.com", "timesheets");
+            TestHost.Ui(async () =>
+            {
+                frmLogin form = new frmLogin();
+                form.txtEmail.Text = "anna@example.com";
+                form.txtPassword.Text = "wrong";
+                await form.Login();
+                Assert.Equal("Wrong e-mail or password.", form.lblError.Text);
+
+                Assert.Equal("success", await Auth.LegacyLogin("anna@example.com", "welcome1"));
+                Assert.NotEmpty(Auth.token);
+                Assert.Equal(Auth.token, Properties.Settings.Default.token);
+                Assert.Equal(1, Auth.User.id);
+                Assert.Equal(ActivatedProduct.TIMESHEETS, App.activeProduct);
+            });
+        }
+
+        [Fact]
+        public void TwoFactorCodeIsAskedForAndChecked()
+        {
+            TestHost.Ui(async () =>
+            {
+                frmLogin form = new frmLogin();
+                form.LoginFailed();
+                form.txtEmail.Text = "bram@example.com";
+                form.txtPassword.Text = "secret22";
+                await form.Login();
+                Assert.True(form.txtTwoFactor.Visible);
+                Assert.Equal("Enter your two-factor code.", form.lblError.Text);
+
+                form.txtTwoFactor.Text = "000000";
+                await form.Login();
+                Assert.Equal("The two-factor code is wrong.", form.lblError.Text);
+                form.Close();
+            });
+        }
+
+        [Fact]
+        public void StoredTokenTheServiceRefusesShowsTheForm()
+        {
+            TestHost.Ui(async () =>
+            {
+                string kept = Properties.Settings.Default.token;
+                Properties.Settings.Default.token = "not-issued";
+                frmLogin form = new frmLogin();
+                Auth.Init(form);
+                await TestHost.WaitFor(() => form.Visible);
+                Properties.Settings.Default.token = kept;
+            });
+        }
+    }
+}

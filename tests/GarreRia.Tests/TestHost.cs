@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using GarreRia;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GarreRia.Tests
+{
+    /// <summary>
+    /// The API stand-in, started once in-process, and the one UI thread every test runs on.
+    /// </summary>
+    static class TestHost
+    {
+        public static readonly ApiServer.Server Api;
+        static SynchronizationContext ui;
+
+        static TestHost()
+        {
+            Api = new ApiServer.Server(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"));
+            int port = FreePort();
+            Api.Start(port);
+            Requests.serverUrl = "http://localhost:" + port + "/";
+            Properties.Settings.Default.token = "";
+            Properties.Settings.Default.listeningPort = 0;
+            Translation.Init();
+
+            // The UI thread must not touch this class's statics while this constructor runs.
+            var ready = new ManualResetEvent(false);
+            SynchronizationContext context = null;
+            Thread thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                context = SynchronizationContext.Current;
+                ready.Set();
+                Application.Run();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            ui = context;
+        }
+
+        public static int FreePort()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Runs a test body on the UI thread, as the program's own code runs.
+        /// </summary>
+        public static void Ui(Func<Task> body, int seconds = 60)
+        {
+            var done = new TaskCompletionSource<bool>();
+            ui.Post(async _ =>
+            {
+                try { await body(); done.SetResult(true); }
+                catch (Exception ex) { done.SetException(ex); }
+            }, null);
+            if (!done.Task.Wait(seconds * 1000))
+                throw new TimeoutException("The UI thread did not finish in " + seconds + " s");
+        }
+
+        public static async Task WaitFor(Func<bool> condition, int milliseconds = 10000)
+        {
+            for (int waited = 0; !condition(); waited += 50)
+            {
+                if (waited > milliseconds) throw new TimeoutException("Condition not met");
+                await Task.Delay(50);
+            }
+        }
+
+        static bool started;
+
+        /// <summary>
+        /// Signs the paid user in and starts the program behind the subscription check, once.
+        /// </summary>
+        public static void StartProgram()
+        {
+            if (started) return;
+            started = true;
+            Api.SetSubscription("anna@example.com", "timesheets");
+            Ui(async () =>
+            {
+                Assert.Equal("success", await Auth.LegacyLogin("anna@example.com", "welcome1"));
+                Auth.Init(new frmLogin());
+                await WaitFor(() => Forms.frmMain != null && DayDetection.currentDayId.HasValue && RequestListener.chromeHandshakePerformed == false);
+            });
+        }
+    }
+}
