@@ -26,6 +26,8 @@ namespace GarreRia
         {
             frmShown = Conditions.MenuFormShown();
             Opacity = frmShown ? 1 : 0;
+            // Where the window system draws no opacity, the hidden menu must not be seen either.
+            Visible = frmShown;
 
             if (frmShown)
             {

@@ -15,7 +15,10 @@ namespace ApiServer
 {
     public class Server
     {
-        readonly JObject state;
+        /// <summary>
+        /// All the stand-in keeps; the tests read and change it.
+        /// </summary>
+        public readonly JObject state;
         readonly Dictionary<string, int> tokens = new Dictionary<string, int>();
         readonly Dictionary<string, int> transferTokens = new Dictionary<string, int>();
         HttpListener listener;

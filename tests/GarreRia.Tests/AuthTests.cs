@@ -10,7 +10,7 @@ namespace GarreRia.Tests
         public void SignInStoresTokenAndRefusesWrongPassword()
         {
             TestHost.Api.SetSubscription("anna@example.com", "timesheets");
-            TestHost.Ui(async () =>
+            TestHost.SignedOut(async () =>
             {
                 frmLogin form = new frmLogin();
                 form.txtEmail.Text = "anna@example.com";
@@ -29,7 +29,7 @@ namespace GarreRia.Tests
         [Fact]
         public void TwoFactorCodeIsAskedForAndChecked()
         {
-            TestHost.Ui(async () =>
+            TestHost.SignedOut(async () =>
             {
                 frmLogin form = new frmLogin();
                 form.LoginFailed();

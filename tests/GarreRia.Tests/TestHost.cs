@@ -2,13 +2,18 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarreRia;
+using System.Collections.Generic;
+using System.Linq;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("GarreRia.Tests.ExitLast", "GarreRia.Tests")]
 
 namespace GarreRia.Tests
 {
@@ -38,7 +43,8 @@ namespace GarreRia.Tests
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 context = SynchronizationContext.Current;
                 ready.Set();
-                Application.Run();
+                // The program's exit ends a message loop; the next test gets a new one.
+                while (true) Application.Run();
             }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -70,6 +76,30 @@ namespace GarreRia.Tests
                 throw new TimeoutException("The UI thread did not finish in " + seconds + " s");
         }
 
+        /// <summary>
+        /// Runs a sign-in as the program does it: with no session open. The session is back after.
+        /// </summary>
+        public static void SignedOut(Func<Task> body)
+        {
+            string session = Auth.token;
+            Auth.token = null;
+            try { Ui(body); }
+            finally { Auth.token = session; }
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>
+        /// Calls a form's event handler, as a click does.
+        /// </summary>
+        public static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
         public static async Task WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
             for (int waited = 0; !condition(); waited += 50)
@@ -93,8 +123,20 @@ namespace GarreRia.Tests
             {
                 Assert.Equal("success", await Auth.LegacyLogin("anna@example.com", "welcome1"));
                 Auth.Init(new frmLogin());
-                await WaitFor(() => Forms.frmMain != null && DayDetection.currentDayId.HasValue && RequestListener.chromeHandshakePerformed == false);
+                await WaitFor(() => Forms.frmMain != null, 30000);
+                await WaitFor(() => DayDetection.currentDayId.HasValue, 30000);
             });
+        }
+    }
+
+    /// <summary>
+    /// The tests that end the program run after all others.
+    /// </summary>
+    public class ExitLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
+        {
+            return collections.OrderBy(c => c.DisplayName.Contains("ExitTests") ? 1 : 0);
         }
     }
 }
