@@ -1,0 +1,116 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using GarreRia;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace GarreRia.Tests
+{
+    /// <summary>
+    /// The foreground processes are real processes, named as the program would see them.
+    /// </summary>
+    public class DetectionTests : IDisposable
+    {
+        readonly Process editor = Named("gedit");
+        readonly Process browser = Named("chrome");
+        readonly Process terminal = Named("xterm");
+
+        public DetectionTests()
+        {
+            TestHost.StartProgram();
+            TestHost.Ui(async () =>
+            {
+                // Each test decides what is in front; the bar's own timer would ask X instead.
+                Forms.frmMain.tmrProcessDetection.Enabled = false;
+                Detection.ForegroundUpdated(terminal, IntPtr.Zero, "bash", "");
+                Detection.SetDetection(true);
+            });
+        }
+
+        public void Dispose()
+        {
+            foreach (Process process in new[] { editor, browser, terminal })
+                process.Kill();
+        }
+
+        public static Process Named(string name)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "garreria-tests");
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, name);
+            if (!File.Exists(path))
+            {
+                    File.Copy("/bin/sleep", path);
+                Process.Start("chmod", "+x " + path).WaitForExit();
+            }
+            return Process.Start(path, "120");
+        }
+
+        static JObject[] Logs() => TestHost.Api.Collection("logs").Cast<JObject>().ToArray();
+
+        static void InFront(Process process, string title, int seconds)
+        {
+            for (int i = 0; i < seconds; i++)
+                Detection.ForegroundUpdated(process, IntPtr.Zero, title, process.MainModule.FileName);
+        }
+
+        [Fact]
+        public void NewForegroundProcessWritesOneLogOfThePreviousActivity()
+        {
+            TestHost.Ui(async () =>
+            {
+                int before = Logs().Length;
+                InFront(editor, "report.txt - gedit", 3);
+                InFront(terminal, "bash", 1);
+                await TestHost.WaitFor(() => Logs().Length == before + 1);
+
+                JObject log = Logs().Last();
+                Assert.Equal("gedit", (string)log["process"]);
+                Assert.Equal(3, (int)log["duration"]);
+                Assert.Equal(DayDetection.currentDayId, (int)log["day_id"]);
+                Assert.Equal("native", (string)log["content"]["source"]["id"]);
+                Assert.Equal("report.txt - gedit", (string)log["content"]["context"]["d"]);
+                Assert.Equal(3, (DateTime.Parse((string)log["ended_at"]) - DateTime.Parse((string)log["started_at"])).TotalSeconds);
+            });
+        }
+
+        [Fact]
+        public void NoLogWhileRecordingIsOff()
+        {
+            TestHost.Ui(async () =>
+            {
+                int before = Logs().Length;
+                Detection.SetDetection(false);
+                InFront(editor, "notes.txt - gedit", 3);
+                InFront(terminal, "bash", 1);
+                await System.Threading.Tasks.Task.Delay(500);
+                Assert.Equal(before, Logs().Length);
+                Detection.SetDetection(true);
+            });
+        }
+
+        [Fact]
+        public void WebsiteLogCarriesTheSiteAndStoppingRecordingWritesTheRunningLog()
+        {
+            TestHost.Ui(async () =>
+            {
+                InFront(browser, "Example - Chrome", 1);
+                Detection.SetDetection(true);
+                WebsiteProcessor.Process("{\"hostname\":\"www.example.com\",\"url\":\"https://www.example.com/\",\"browser\":\"chrome\"}");
+                int before = Logs().Length;
+                InFront(browser, "Example - Chrome", 2);
+
+                Detection.SetDetection(false);
+                await TestHost.WaitFor(() => Logs().Length == before + 1);
+                JObject log = Logs().Last();
+                Assert.Equal("website", (string)log["type"]);
+                Assert.Equal("https://www.example.com", (string)log["content"]["context"]["d"]);
+                Assert.Equal("web_custom", (string)log["content"]["source"]["id"]);
+                Assert.Equal(2, (int)log["duration"]);
+                Detection.SetDetection(true);
+            });
+        }
+    }
+}
