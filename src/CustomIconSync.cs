@@ -27,7 +27,7 @@ namespace GarreRia
         /// The list lives under the local app data folder, in a subfolder named after the partner
         /// configuration.
         /// </summary>
-        static string syncListLocation = Environment.GetEnvironmentVariable("LocalAppData") + @"\" + Partners.config.name + @"\syncedIcons.json";
+        static string syncListLocation = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\" + Partners.config.name + @"\syncedIcons.json";
 
         public static void Init()
         {
@@ -166,6 +166,7 @@ namespace GarreRia
         {
             try
             {
+                Directory.CreateDirectory(Path.GetDirectoryName(syncListLocation));
                 File.WriteAllText(syncListLocation, new JavaScriptSerializer().Serialize(syncedIcons));
             }
             catch { }

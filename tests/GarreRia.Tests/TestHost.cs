@@ -34,6 +34,8 @@ namespace GarreRia.Tests
             Properties.Settings.Default.token = "";
             Properties.Settings.Default.listeningPort = 0;
             Translation.Init();
+            // What the program asks to open is in its log; no browser is on this machine.
+            Logs.loggingEnabled = true;
 
             // The UI thread must not touch this class's statics while this constructor runs.
             var ready = new ManualResetEvent(false);
@@ -85,6 +87,16 @@ namespace GarreRia.Tests
             Auth.token = null;
             try { Ui(body); }
             finally { Auth.token = session; }
+        }
+
+        public static bool WasOpened(string url)
+        {
+            return Logs.generalLogs.ToArray().Any(log => log.EndsWith("Open " + url));
+        }
+
+        public static void Set(Type owner, string field, object value)
+        {
+            owner.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
         }
 
         public static T Get<T>(object owner, string field)
