@@ -1,0 +1,138 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using GarreRia;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace GarreRia.Tests
+{
+    public class FormTests
+    {
+        public FormTests()
+        {
+            TestHost.StartProgram();
+            TestHost.Ui(async () => Forms.frmMain.tmrProcessDetection.Enabled = false);
+        }
+
+        static JObject[] Stored(string collection) => TestHost.Api.Collection(collection).Cast<JObject>().ToArray();
+
+        [Fact]
+        public void NewContactGoesToTheFormThatAskedAndAnEmptyNameIsRefused()
+        {
+            TestHost.Ui(async () =>
+            {
+                Forms.frmWrite.ShowForm(null, null);
+                frmContact contact = new frmContact("Visser Transport", "writeForm");
+                contact.Show();
+                TestHost.Click(contact, "BtnSave_Click");
+                await TestHost.WaitFor(() => contact.IsDisposed);
+                Assert.Equal("Visser Transport", ((ContactObject)Forms.frmWrite.cmbContact.SelectedItem).name);
+
+                frmContact empty = new frmContact("", "tagForm");
+                empty.Show();
+                TestHost.Click(empty, "BtnSave_Click");
+                Form message = null;
+                await TestHost.WaitFor(() => (message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+                message?.Close();
+                await TestHost.WaitFor(() => TestHost.Get<TextBox>(empty, "txtName").Enabled && TestHost.Get<Button>(empty, "btnSave").Enabled);
+                empty.Close();
+                Forms.frmWrite.Hide();
+            });
+        }
+
+        [Fact]
+        public void SavingWrittenTimeStoresAnEntryForTheDay()
+        {
+            TestHost.Ui(async () =>
+            {
+                Forms.frmWrite.ShowForm(ContactSuggest.contacts[0], "Quarterly figures");
+                Forms.frmWrite.btnSave.PerformClick();
+                await TestHost.WaitFor(() => Stored("time-entries").Any(e => (string)e["description"] == "Quarterly figures"));
+                JObject entry = Stored("time-entries").Last();
+                Assert.Equal(ContactSuggest.contacts[0].id, (int)entry["contact_id"]);
+                Assert.Equal(DayDetection.currentDayId, (int)entry["day_id"]);
+            });
+        }
+
+        [Fact]
+        public void ManualCallStartsAndStopsIntoAStoredCall()
+        {
+            TestHost.Ui(async () =>
+            {
+                Forms.frmPhoneCalls.ShowForm(null);
+                Forms.frmPhoneCalls.btnStart.PerformClick();
+                Assert.NotNull(PhoneCalls.manualPhoneCall);
+                Assert.False(TestHost.Get<Label>(Forms.frmMain, "lblTotalTime").Visible);
+
+                Forms.frmPhoneCalls.cmbContact.SelectedIndex = 1;
+                Forms.frmPhoneCalls.btnStop.PerformClick();
+                await TestHost.WaitFor(() => PhoneCalls.manualPhoneCall == null);
+                JObject call = Stored("phone-calls").Last();
+                Assert.True((bool)call["manual"]);
+                Assert.Equal(ContactSuggest.contacts[1].id, (int)call["contact_id"]);
+            });
+        }
+
+        [Fact]
+        public void ConfirmingAPassedAppointmentEndsIt()
+        {
+            TestHost.Ui(async () =>
+            {
+                TestHost.Api.Collection("appointments").Add(new JObject
+                {
+                    ["id"] = 31, ["user_id"] = 1, ["date"] = DateTime.Today.ToString("yyyy-MM-dd"), ["status"] = "open", ["description"] = "Client visit",
+                    ["started_at"] = DateTime.Now.AddHours(-2).ToString("s"), ["ended_at"] = DateTime.Now.AddMinutes(-5).ToString("s"),
+                });
+                Appointments.Load();
+                await TestHost.WaitFor(() => Appointments.appointmentStatus);
+
+                AppointmentObject passed = Appointments.RecentlyPassedAppointment() as AppointmentObject;
+                Forms.frmAppointments.ShowForm();
+                Forms.frmAppointments.LoadAppointmentData(passed, true);
+                Assert.Equal("Client visit", Forms.frmAppointments.txtDescription.Text);
+                Forms.frmAppointments.btnConfirm.PerformClick();
+
+                await TestHost.WaitFor(() => (string)Stored("appointments").Single(a => (int)a["id"] == 31)["status"] == "processed");
+                Assert.False(Appointments.appointmentStatus);
+            });
+        }
+
+        [Fact]
+        public void TaggingTheActivityWithAContactRecordsIt()
+        {
+            var editor = DetectionTests.Named("gedit");
+            TestHost.Ui(async () =>
+            {
+                Detection.ForegroundUpdated(editor, IntPtr.Zero, "offer.txt - gedit", editor.MainModule.FileName);
+                Forms.frmTag.ShowForm();
+                Assert.True(Forms.frmTag.frmShown);
+                Forms.frmTag.lstContacts.SelectedItem = Forms.frmTag.lstContacts.Items.Cast<ContactObject>().First(c => c.name == "Jansen Bouw");
+                Forms.frmTag.btnSave.PerformClick();
+
+                await TestHost.WaitFor(() => Detection.currentTagContact != null);
+                Assert.Equal("Jansen Bouw", Detection.currentTagContact.name);
+                Assert.True(Detection.activeProcessRecorded);
+                Assert.False(Forms.frmTag.frmShown);
+            });
+            editor.Kill();
+        }
+
+        [Fact]
+        public void SavingSettingsStoresThePreference()
+        {
+            TestHost.Ui(async () =>
+            {
+                Forms.frmSettings.ShowForm();
+                Forms.frmSettings.chkCollapseMenu.Checked = true;
+                Forms.frmSettings.btnSave.PerformClick();
+                await TestHost.WaitFor(() => (bool)TestHost.Api.state["preferences"]["1"]["windows_options"]["collapse_menu"]);
+
+                Forms.frmSettings.ShowForm();
+                Forms.frmSettings.chkCollapseMenu.Checked = false;
+                Forms.frmSettings.btnSave.PerformClick();
+                await TestHost.WaitFor(() => !(bool)TestHost.Api.state["preferences"]["1"]["windows_options"]["collapse_menu"]);
+            });
+        }
+    }
+}
