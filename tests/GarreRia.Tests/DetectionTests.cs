@@ -45,7 +45,11 @@ namespace GarreRia.Tests
                     File.Copy("/bin/sleep", path);
                 Process.Start("chmod", "+x " + path).WaitForExit();
             }
-            return Process.Start(path, "120");
+            int id = Process.Start(path, "120").Id;
+            // Until the child has started the copy, it still carries the test runner's name.
+            for (int tries = 0; tries < 200 && Process.GetProcessById(id).ProcessName != name; tries++)
+                System.Threading.Thread.Sleep(10);
+            return Process.GetProcessById(id);
         }
 
         static JObject[] Logs() => TestHost.Api.Collection("logs").Cast<JObject>().ToArray();

@@ -1,0 +1,147 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using GarreRia;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace GarreRia.Tests
+{
+    public class ServiceRulesTests : IDisposable
+    {
+        readonly Process browser = DetectionTests.Named("chrome");
+
+        public ServiceRulesTests()
+        {
+            TestHost.StartProgram();
+            TestHost.Ui(async () =>
+            {
+                Forms.frmMain.tmrProcessDetection.Enabled = false;
+                Detection.ForegroundUpdated(null, IntPtr.Zero, "", "");
+                Detection.ForegroundUpdated(browser, IntPtr.Zero, "Chrome", browser.MainModule.FileName);
+                Detection.SetDetection(true);
+            });
+        }
+
+        public void Dispose()
+        {
+            browser.Kill();
+        }
+
+        static JObject[] Logs() => TestHost.Api.Collection("logs").Cast<JObject>().ToArray();
+
+        static void Count(int seconds)
+        {
+            Detection.activityCount = seconds;
+        }
+
+        [Fact]
+        public void ListeningPortIsKeptUnlessForcedAndATakenPortIsSkipped()
+        {
+            TestHost.Ui(async () =>
+            {
+                int listening = Properties.Settings.Default.listeningPort;
+                Assert.False(RequestListener.CheckPortAvailible(listening));
+                Assert.True(await RequestListener.SetListeningPort(Auth.token));
+                Assert.Equal(listening, Properties.Settings.Default.listeningPort);
+
+                Assert.True(await RequestListener.SetListeningPort(Auth.token, true));
+                int forced = Properties.Settings.Default.listeningPort;
+                Assert.True(forced != listening && forced > 40000 && forced % 10000 == 1);
+                Properties.Settings.Default.listeningPort = listening;
+
+                Assert.Equal(1, await Auth.DefineUserIndex(Auth.token));
+                Assert.Equal(-1, await Auth.DefineUserIndex("not-issued"));
+            });
+        }
+
+        [Fact]
+        public void ExcelWritesALogOnlyForAnotherDocumentFromTheRightSource()
+        {
+            TestHost.Ui(async () =>
+            {
+                ExcelProcessor.Process("{\"docid\":\"x1\",\"filename\":\"Budget.xlsx\"}", "native");
+                Assert.NotEqual("Budget.xlsx", Detection.detExcelFilename);
+
+                ExcelProcessor.Process("{\"docid\":\"x1\",\"filename\":\"Budget.xlsx\"}", "web");
+                Assert.Equal("Budget.xlsx", Detection.detExcelFilename);
+                Detection.webActivityType = WebActivityType.EXCEL;
+                Detection.activeActivityType = ActiveProcess.GetActivityType();
+
+                int before = Logs().Length;
+                Count(4);
+                ExcelProcessor.Process("{\"docid\":\"x1\",\"filename\":\"Budget-v2.xlsx\"}", "web");
+                Count(4);
+                ExcelProcessor.Process("{\"docid\":\"x2\",\"filename\":\"Plan.xlsx\"}", "web");
+                await TestHost.WaitFor(() => Logs().Length == before + 1);
+                Assert.Equal("Budget-v2.xlsx", (string)Logs().Last()["content"]["context"]["filename"]);
+                Detection.webActivityType = WebActivityType.UNKNOWN;
+            });
+        }
+
+        [Fact]
+        public void WebApplicationMarksASectionChangeAndSearchSessionsWriteNoLog()
+        {
+            TestHost.Ui(async () =>
+            {
+                WebAppProcessor.Process("{\"application\":\"crm\",\"section\":\"deals\",\"contact\":\"Smit\",\"browser\":\"chrome\"}");
+                WebAppProcessor.Process("{\"application\":\"crm\",\"section\":\"deals\",\"contact\":\"Smit\",\"browser\":\"firefox\"}");
+                int before = Logs().Length;
+                Count(3);
+                WebAppProcessor.Process("{\"application\":\"crm\",\"section\":\"notes\",\"contact\":\"Smit\",\"browser\":\"chrome\"}");
+                await TestHost.WaitFor(() => Logs().Length == before + 1);
+                Assert.True((bool)Logs().Last()["section_changed"]);
+
+                WebsiteProcessor.Process("{\"hostname\":\"www.google.com\",\"browser\":\"chrome\"}");
+                Assert.True(Detection.detSearchSessionStatus);
+                before = Logs().Length;
+                Count(5);
+                WebsiteProcessor.Process("{\"hostname\":\"docs.example\",\"browser\":\"chrome\"}");
+                Assert.False(Detection.detSearchSessionStatus);
+                await System.Threading.Tasks.Task.Delay(300);
+                Assert.Equal(before, Logs().Length);
+            });
+        }
+
+        [Fact]
+        public void WebmailComposeTimeIsReportedAndLookupsComeFromTheCache()
+        {
+            TestHost.Ui(async () =>
+            {
+                EmailProcessor.lookupCache["cached-1"] = new EmailProcessor.EmailDataLookup { conversationId = "cached-1", subject = "From the cache", email = "c@cache.example" };
+                EmailProcessor.Process("{\"conversationId\":\"cached-1\"}", "gmail", "view");
+                await TestHost.WaitFor(() => Detection.detEmailSubject == "From the cache");
+                Assert.Equal("c@cache.example", Detection.detEmailName);
+
+                EmailProcessor.Process("{}", "gmail", "compose");
+                Assert.True(Detection.detEmailComposing);
+                Assert.Equal("", Detection.detEmailConversationId);
+                Count(90);
+                EmailProcessor.Process("{\"conversationId\":\"thread-17\"}", "gmail", "view");
+                await TestHost.WaitFor(() => TestHost.Api.Collection("rpc_google_email-compose-time").Count > 0);
+                JObject span = (JObject)TestHost.Api.Collection("rpc_google_email-compose-time").Last();
+                Assert.Equal(90, (DateTimeOffset.Parse((string)span["end"]) - DateTimeOffset.Parse((string)span["start"])).TotalSeconds);
+                await TestHost.WaitFor(() => Detection.activityCount == 0);
+            });
+        }
+
+        [Fact]
+        public void CustomerFoldersAreAddedThenUpdatedAndAStoredOneIsNotAskedAgain()
+        {
+            TestHost.Ui(async () =>
+            {
+                string folder = Path.Combine(Path.GetTempPath(), "garreria-customers");
+                Directory.CreateDirectory(Path.Combine(folder, "Bakkerij Smit"));
+                await DynamicFolders.AddDynamicFolder(folder, true);
+                JArray stored = (JArray)TestHost.Api.state["preferences"]["1"]["document_folders"]["folders"];
+                Assert.True((bool)stored.Single(f => (string)f["path"] == folder)["taggable"]);
+
+                await DynamicFolders.AddDynamicFolder(folder, false);
+                stored = (JArray)TestHost.Api.state["preferences"]["1"]["document_folders"]["folders"];
+                Assert.False((bool)stored.Single(f => (string)f["path"] == folder)["taggable"]);
+                Assert.False(DynamicFolders.CheckTaggableSubdirectories(folder, 0));
+            });
+        }
+    }
+}
