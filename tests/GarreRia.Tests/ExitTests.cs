@@ -10,7 +10,7 @@ namespace GarreRia.Tests
     public class ExitTests
     {
         [Fact]
-        public void ExitEndsTheProgramAndLogOutClearsTheStoredToken()
+        public void ExitEndsTheProgramLogOutClearsTheStoredTokenAndATransferTokenSignsInAgain()
         {
             TestHost.StartProgram();
             TestHost.Ui(async () =>
@@ -22,6 +22,12 @@ namespace GarreRia.Tests
                 Assert.NotEqual("", Properties.Settings.Default.token);
                 TestHost.Click(Forms.frmMainContext, "uitloggenToolStripMenuItem_Click");
                 Assert.Equal("", Properties.Settings.Default.token);
+
+                string session = Auth.token;
+                Auth.transferToken = await Auth.GenerateTransferToken();
+                Auth.Init(new frmLogin());
+                await TestHost.WaitFor(() => Properties.Settings.Default.token != "" && Auth.token != session);
+                Assert.Equal(Properties.Settings.Default.token, Auth.token);
             });
         }
     }

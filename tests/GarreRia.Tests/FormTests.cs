@@ -84,7 +84,7 @@ namespace GarreRia.Tests
                     ["id"] = 31, ["user_id"] = 1, ["date"] = DateTime.Today.ToString("yyyy-MM-dd"), ["status"] = "open", ["description"] = "Client visit",
                     ["started_at"] = DateTime.Now.AddHours(-2).ToString("s"), ["ended_at"] = DateTime.Now.AddMinutes(-5).ToString("s"),
                 });
-                Appointments.Load();
+                await Appointments.Load();
                 await TestHost.WaitFor(() => Appointments.appointmentStatus);
 
                 AppointmentObject passed = Appointments.RecentlyPassedAppointment() as AppointmentObject;
@@ -94,7 +94,7 @@ namespace GarreRia.Tests
                 Forms.frmAppointments.btnConfirm.PerformClick();
 
                 await TestHost.WaitFor(() => (string)Stored("appointments").Single(a => (int)a["id"] == 31)["status"] == "processed");
-                Assert.False(Appointments.appointmentStatus);
+                await TestHost.WaitFor(() => !Appointments.appointmentStatus);
             });
         }
 

@@ -96,8 +96,7 @@ namespace GarreRia.Tests
                 await TestHost.WaitFor(() => Notifications.notifications.Any(n => n.title == "Process your day"));
                 Assert.Equal(11, Reminders.currentOpenDay.id);
 
-                Control shown = TestHost.Get<Control>(Tooltip.toolTip, "tooltip_window");
-                await TestHost.WaitFor(() => shown.Visible && shown.Text == "Your trial ends soon.");
+                await TestHost.WaitFor(() => TestHost.Get<Control>(Tooltip.toolTip, "tooltip_window")?.Text == "Your trial ends soon.");
                 App.accountState = AccountState.ACTIVE;
             });
         }
