@@ -210,7 +210,8 @@ namespace ApiServer
                 if (conversation == null) { status = 404; return Error("NOT_FOUND"); }
                 return conversation;
             }
-            if (parts[0] == "rpc")
+            // rpc calls and account activity are kept as collections of their own.
+            if (parts[0] == "rpc" || parts[0] == "account")
                 parts = new[] { path.Replace('/', '_') };
 
             return Resources(method, parts, query, input, userId, ref status);
