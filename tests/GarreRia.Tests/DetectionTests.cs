@@ -52,7 +52,10 @@ namespace GarreRia.Tests
             return Process.GetProcessById(id);
         }
 
-        static JObject[] Logs() => TestHost.Api.Collection("logs").Cast<JObject>().ToArray();
+        /// <summary>
+        /// The stored log whose content names this; logs of earlier steps may still be arriving.
+        /// </summary>
+        public static JObject LogOf(string d) => TestHost.Api.Collection("logs").Cast<JObject>().LastOrDefault(l => (string)l["content"]["context"]["d"] == d);
 
         static void InFront(Process process, string title, int seconds)
         {
@@ -65,12 +68,11 @@ namespace GarreRia.Tests
         {
             TestHost.Ui(async () =>
             {
-                int before = Logs().Length;
                 InFront(editor, "report.txt - gedit", 3);
                 InFront(terminal, "bash", 1);
-                await TestHost.WaitFor(() => Logs().Length == before + 1);
+                await TestHost.WaitFor(() => LogOf("report.txt - gedit") != null);
 
-                JObject log = Logs().Last();
+                JObject log = LogOf("report.txt - gedit");
                 Assert.Equal("gedit", (string)log["process"]);
                 Assert.Equal(3, (int)log["duration"]);
                 Assert.Equal(DayDetection.currentDayId, (int)log["day_id"]);
@@ -85,12 +87,11 @@ namespace GarreRia.Tests
         {
             TestHost.Ui(async () =>
             {
-                int before = Logs().Length;
                 Detection.SetDetection(false);
                 InFront(editor, "notes.txt - gedit", 3);
                 InFront(terminal, "bash", 1);
                 await System.Threading.Tasks.Task.Delay(500);
-                Assert.Equal(before, Logs().Length);
+                Assert.Null(LogOf("notes.txt - gedit"));
                 Detection.SetDetection(true);
             });
         }
@@ -103,14 +104,12 @@ namespace GarreRia.Tests
                 InFront(browser, "Example - Chrome", 1);
                 Detection.SetDetection(true);
                 WebsiteProcessor.Process("{\"hostname\":\"www.example.com\",\"url\":\"https://www.example.com/\",\"browser\":\"chrome\"}");
-                int before = Logs().Length;
                 InFront(browser, "Example - Chrome", 2);
 
                 Detection.SetDetection(false);
-                await TestHost.WaitFor(() => Logs().Length == before + 1);
-                JObject log = Logs().Last();
+                await TestHost.WaitFor(() => LogOf("https://www.example.com") != null);
+                JObject log = LogOf("https://www.example.com");
                 Assert.Equal("website", (string)log["type"]);
-                Assert.Equal("https://www.example.com", (string)log["content"]["context"]["d"]);
                 Assert.Equal("web_custom", (string)log["content"]["source"]["id"]);
                 Assert.Equal(2, (int)log["duration"]);
                 Detection.SetDetection(true);

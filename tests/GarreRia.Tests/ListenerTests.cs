@@ -80,11 +80,10 @@ namespace GarreRia.Tests
                 for (int i = 0; i < 2; i++)
                     Detection.ForegroundUpdated(browser, IntPtr.Zero, "Chrome", browser.MainModule.FileName);
 
-                int before = TestHost.Api.Collection("logs").Count;
                 await Call("log/website", "{\"hostname\":\"second.example\",\"url\":\"https://second.example/\",\"browser\":\"chrome\"}");
                 Assert.Equal("second.example", Detection.detBrowserHostname);
-                await TestHost.WaitFor(() => TestHost.Api.Collection("logs").Count == before + 1);
-                Assert.Equal("https://first.example", (string)TestHost.Api.Collection("logs").Last()["content"]["context"]["d"]);
+                await TestHost.WaitFor(() => DetectionTests.LogOf("https://first.example") != null);
+                Assert.Equal(2, (int)DetectionTests.LogOf("https://first.example")["duration"]);
             });
         }
 

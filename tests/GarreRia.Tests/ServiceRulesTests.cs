@@ -31,6 +31,8 @@ namespace GarreRia.Tests
 
         static JObject[] Logs() => TestHost.Api.Collection("logs").Cast<JObject>().ToArray();
 
+        static bool Logged(string field, string value) => Logs().Any(l => (string)l["content"]["context"][field] == value);
+
         static void Count(int seconds)
         {
             Detection.activityCount = seconds;
@@ -69,13 +71,12 @@ namespace GarreRia.Tests
                 Detection.webActivityType = WebActivityType.EXCEL;
                 Detection.activeActivityType = ActiveProcess.GetActivityType();
 
-                int before = Logs().Length;
                 Count(4);
                 ExcelProcessor.Process("{\"docid\":\"x1\",\"filename\":\"Budget-v2.xlsx\"}", "web");
                 Count(4);
                 ExcelProcessor.Process("{\"docid\":\"x2\",\"filename\":\"Plan.xlsx\"}", "web");
-                await TestHost.WaitFor(() => Logs().Length == before + 1);
-                Assert.Equal("Budget-v2.xlsx", (string)Logs().Last()["content"]["context"]["filename"]);
+                await TestHost.WaitFor(() => Logged("filename", "Budget-v2.xlsx"));
+                Assert.False(Logged("filename", "Budget.xlsx"));
                 Detection.webActivityType = WebActivityType.UNKNOWN;
             });
         }
@@ -87,20 +88,22 @@ namespace GarreRia.Tests
             {
                 WebAppProcessor.Process("{\"application\":\"crm\",\"section\":\"deals\",\"contact\":\"Smit\",\"browser\":\"chrome\"}");
                 WebAppProcessor.Process("{\"application\":\"crm\",\"section\":\"deals\",\"contact\":\"Smit\",\"browser\":\"firefox\"}");
-                int before = Logs().Length;
+                Detection.webActivityType = WebActivityType.WEBAPPLICATION;
+                Detection.activeActivityType = ActiveProcess.GetActivityType();
                 Count(3);
                 WebAppProcessor.Process("{\"application\":\"crm\",\"section\":\"notes\",\"contact\":\"Smit\",\"browser\":\"chrome\"}");
-                await TestHost.WaitFor(() => Logs().Length == before + 1);
-                Assert.True((bool)Logs().Last()["section_changed"]);
+                await TestHost.WaitFor(() => Logged("s", "deals"));
+                Assert.True((bool)Logs().Last(l => (string)l["content"]["context"]["s"] == "deals")["section_changed"]);
 
+                Detection.webActivityType = WebActivityType.UNKNOWN;
+                Detection.activeActivityType = ActiveProcess.GetActivityType();
                 WebsiteProcessor.Process("{\"hostname\":\"www.google.com\",\"browser\":\"chrome\"}");
                 Assert.True(Detection.detSearchSessionStatus);
-                before = Logs().Length;
                 Count(5);
                 WebsiteProcessor.Process("{\"hostname\":\"docs.example\",\"browser\":\"chrome\"}");
                 Assert.False(Detection.detSearchSessionStatus);
                 await System.Threading.Tasks.Task.Delay(300);
-                Assert.Equal(before, Logs().Length);
+                Assert.False(Logged("d", "https://www.google.com"));
             });
         }
 

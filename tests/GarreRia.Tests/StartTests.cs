@@ -85,7 +85,6 @@ namespace GarreRia.Tests
                 Assert.False(await VersionCheck.CheckForNewVersion());
 
                 TestHost.Api.state["version"]["version"] = "9.1.0";
-                int before = Notifications.notifications.Count;
                 Assert.True(await VersionCheck.CheckForNewVersion());
                 Assert.Contains(Notifications.notifications, n => n.subtitle == "Version 9.1.0 is available.");
                 TestHost.Api.state["version"]["version"] = "1.0.0";
