@@ -72,7 +72,15 @@ namespace GarreRia
             using (Graphics graphics = Graphics.FromImage(screenshot))
                 graphics.CopyFromScreen(area.Location, Point.Empty, area.Size);
 
-            await DetectionRecording.PerformSnapshot(screenshot);
+            try
+            {
+                await DetectionRecording.PerformSnapshot(screenshot);
+            }
+            catch (Exception ex)
+            {
+                // A failed fetch of the upload URLs answers no string; the next tick tries again.
+                Logs.Log(ex);
+            }
         }
     }
 }
