@@ -19,6 +19,11 @@ namespace GarreRia
         }
 
         /// <summary>
+        /// Showing the menu must not take the focus from the window it stands beside.
+        /// </summary>
+        protected override bool ShowWithoutActivation => true;
+
+        /// <summary>
         /// Checked with every detection run: shown while Conditions.MenuFormShown holds, at the
         /// top right of the active window.
         /// </summary>
