@@ -63,7 +63,7 @@ namespace GarreRia
                 return;
             }
 
-            Rectangle edges = Functions.GetDetectedProcessRect();
+            Rectangle edges = Functions.GetDetectedProcessRect(DetectionRecording.recordingWindowHandle);
             Rectangle area = Rectangle.FromLTRB(edges.Left, edges.Top, edges.Width, edges.Height);
             if (area.Width <= 0 || area.Height <= 0)
                 area = Screen.PrimaryScreen.Bounds;

@@ -6,6 +6,7 @@
 #include <X11/Xatom.h>
 #include <X11/Xutil.h>
 #include <X11/extensions/scrnsaver.h>
+#include <iconv.h>
 #include <stdint.h>
 #include <string.h>
 #include <time.h>
@@ -66,18 +67,32 @@ uint32_t GetWindowThreadProcessId(intptr_t hwnd, uint32_t *pid)
     return (uint32_t)p;
 }
 
-/* Text is UTF-16, as Windows' GetWindowTextW gives it; ASCII and Latin-1 titles are copied as they are. */
+/* Text is UTF-16, as Windows' GetWindowTextW gives it: _NET_WM_NAME, UTF-8 whatever type it is
+ * stored as, where the window sets it; else WM_NAME, whose Latin-1 bytes are copied as they are. */
 int GetWindowText(intptr_t hwnd, uint16_t *text, int max)
 {
     Display *d = display();
+    Atom type;
+    int format, i = 0;
+    unsigned long count, after;
+    unsigned char *utf8_name = NULL;
     char *name = NULL;
-    int i = 0;
     if (!d || !hwnd || max <= 0) return 0;
-    if (XFetchName(d, (Window)hwnd, &name) && name)
+    if (XGetWindowProperty(d, (Window)hwnd, XInternAtom(d, "_NET_WM_NAME", False), 0, max, False, AnyPropertyType, &type, &format, &count, &after, &utf8_name) == Success && utf8_name && format == 8)
+    {
+        iconv_t to_utf16 = iconv_open("UTF-16LE", "UTF-8");
+        char *in = (char *)utf8_name, *out = (char *)text;
+        size_t in_left = count, out_left = (size_t)(max - 1) * 2;
+        iconv(to_utf16, &in, &in_left, &out, &out_left);
+        iconv_close(to_utf16);
+        i = (int)((out - (char *)text) / 2);
+    }
+    else if (XFetchName(d, (Window)hwnd, &name) && name)
     {
         for (; name[i] && i < max - 1; i++) text[i] = (unsigned char)name[i];
         XFree(name);
     }
+    if (utf8_name) XFree(utf8_name);
     text[i] = 0;
     return i;
 }

@@ -83,6 +83,26 @@ namespace GarreRia.Tests
         }
 
         [Fact]
+        public void OwnWindowInFrontKeepsTheActivityAndAbsentSecondsDoNotCount()
+        {
+            TestHost.Ui(async () =>
+            {
+                InFront(editor, "offer.txt - gedit", 2);
+                InFront(Process.GetCurrentProcess(), "Tag", 2);
+                Assert.True(Detection.selfActive);
+                Assert.Equal("native:gedit", Tags.CurrentActivityKey());
+
+                AbsenceDetection.absenceThreshold = -1;
+                InFront(editor, "offer.txt - gedit", 3);
+                AbsenceDetection.absenceThreshold = 300;
+                InFront(editor, "offer.txt - gedit", 1);
+                InFront(terminal, "bash", 1);
+                await TestHost.WaitFor(() => LogOf("offer.txt - gedit") != null);
+                Assert.Equal(3, (int)LogOf("offer.txt - gedit")["duration"]);
+            });
+        }
+
+        [Fact]
         public void NoLogWhileRecordingIsOff()
         {
             TestHost.Ui(async () =>
