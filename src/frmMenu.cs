@@ -40,6 +40,26 @@ namespace GarreRia
                 Left = edges.Width - Width - 120;
                 Top = edges.Top;
             }
+
+            // First-use tips: the first that holds is shown; the record and suggestion tips once.
+            if (Conditions.MenuTooltipButtonToRecord())
+            {
+                Reminders.menuTooltipShown = true;
+                Tooltip.Show(Translation.Get("TOOLTIP_RECORD", "form.frmmenu"), 6000, "menu", null, "");
+            }
+            else if (Conditions.MenuTooltipRecordingDisabled())
+            {
+                Tooltip.Show(Translation.Get("TOOLTIP_RECORDING_DISABLED", "form.frmmenu"), 6000, "menu", null, "");
+            }
+            else if (Conditions.MenuTooltipSuggestionAvailible())
+            {
+                suggestionTooltipShown = true;
+                Tooltip.Show(Translation.Get("TOOLTIP_SUGGESTION", "form.frmmenu"), 6000, "menu", null, "");
+            }
+            else if (Conditions.ShowShouldTagTooltip())
+            {
+                Tooltip.Show(Translation.Get("TOOLTIP_SHOULD_TAG", "form.frmtag"), 6000, null, Forms.frmTag, "");
+            }
         }
 
         private void btnRecord_Click(object sender, EventArgs e)

@@ -52,7 +52,9 @@ namespace GarreRia
 
         private async void btnSave_Click(object sender, EventArgs e)
         {
-            if (await Tags.Save(lstContacts.SelectedItem as ContactObject, chkInternal.Checked, false))
+            ContactObject contact = lstContacts.SelectedItem as ContactObject;
+            // An activity that is already tagged gets its tags rewritten with the contact picked.
+            if (Conditions.ShouldUpdateTagsOnTagUpdate(contact) ? await Tags.Update(contact) : await Tags.Save(contact, chkInternal.Checked, false))
                 HideForm();
         }
 

@@ -119,6 +119,52 @@ namespace GarreRia.Tests
         }
 
         [Fact]
+        public void PickingAnotherContactForATaggedActivityRewritesItsTag()
+        {
+            var editor = DetectionTests.Named("abiword");
+            TestHost.Ui(async () =>
+            {
+                Detection.ForegroundUpdated(editor, IntPtr.Zero, "quote - abiword", editor.MainModule.FileName);
+                foreach (string name in new[] { "Jansen Bouw", "Bakkerij Smit" })
+                {
+                    Forms.frmTag.ShowForm();
+                    Forms.frmTag.lstContacts.SelectedItem = Forms.frmTag.lstContacts.Items.Cast<ContactObject>().First(c => c.name == name);
+                    Forms.frmTag.btnSave.PerformClick();
+                    await TestHost.WaitFor(() => Detection.currentTagContact?.name == name);
+                }
+
+                JObject tag = Stored("tags").Single(t => (string)t["key"] == "native:abiword");
+                Assert.Equal(50, (int)tag["contact_id"]);
+            });
+            editor.Kill();
+        }
+
+        [Fact]
+        public void FirstLoginShowsTheRecordTipOnceOnTheTenthSecond()
+        {
+            var editor = DetectionTests.Named("mousepad");
+            TestHost.Ui(async () =>
+            {
+                Form window = new Form { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(50, 50), Size = new System.Drawing.Size(700, 500) };
+                window.Show();
+                Control tipOwner = null;
+                int tips = 0;
+                PopupEventHandler popup = (sender, e) => { tipOwner = e.AssociatedControl; tips++; };
+                Tooltip.toolTip.Popup += popup;
+                App.firstLogin = true;
+                for (int second = 0; second < 12; second++)
+                    Detection.ForegroundUpdated(editor, window.Handle, "notes - mousepad", editor.MainModule.FileName);
+                Tooltip.toolTip.Popup -= popup;
+                App.firstLogin = false;
+                window.Close();
+
+                Assert.Equal(1, tips);
+                Assert.Same(Forms.frmMenu, tipOwner);
+            });
+            editor.Kill();
+        }
+
+        [Fact]
         public void SavingSettingsStoresThePreference()
         {
             TestHost.Ui(async () =>
