@@ -52,62 +52,54 @@ namespace GarreRia
                 Requests.ResponseType.RESPONSE,
                 App.csPortalToken);
 
-            // Any response that is not a string is ignored.
-            if (r is string)
-            {
-                AddDynamicNotifications(r);
-            }
-        }
-
-        /// <summary>
-        /// A parse error is swallowed, and notices already added from the same list stay in the
-        /// queue.
-        /// </summary>
-        internal static void AddDynamicNotifications(string list)
-        {
             try
             {
-                foreach (DynamicNotification note in Newtonsoft.Json.JsonConvert.DeserializeObject<List<DynamicNotification>>(list))
+                // Any response that is not a string is ignored. A parse error is swallowed, and
+                // notices already added from the same response stay in the queue.
+                if (r is string)
                 {
-                    Notification notification = new Notification();
-                    notification.title = note.title;
-                    notification.subtitle = note.subtitle;
-                    notification.icon = note.icon;
-                    // Only the value 1 makes a notice persistent; 0 or any other number means
-                    // it is dropped when its countdown ends.
-                    notification.persist = note.persist == 1;
-                    notification.timeout = note.timeout;
-                    // The server notice is kept as the reference so the button callback can
-                    // read its actions later.
-                    notification.reference = note;
-
-                    if (note.actions.Count >= 1)
+                    foreach (DynamicNotification note in Newtonsoft.Json.JsonConvert.DeserializeObject<List<DynamicNotification>>(r))
                     {
-                        NotificationAction action1 = new NotificationAction();
-                        action1.title = note.actions[0].title;
-                        // The number passed is 1-based and picks actions[number - 1] from the
-                        // server notice. Only the first three server actions get a button.
-                        action1.callback = delegate (object reference) { DynamicNotificationCallback(reference, 1); };
-                        notification.action1 = action1;
+                        Notification notification = new Notification();
+                        notification.title = note.title;
+                        notification.subtitle = note.subtitle;
+                        notification.icon = note.icon;
+                        // Only the value 1 makes a notice persistent; 0 or any other number means
+                        // it is dropped when its countdown ends.
+                        notification.persist = note.persist == 1;
+                        notification.timeout = note.timeout;
+                        // The server notice is kept as the reference so the button callback can
+                        // read its actions later.
+                        notification.reference = note;
+
+                        if (note.actions.Count >= 1)
+                        {
+                            NotificationAction action1 = new NotificationAction();
+                            action1.title = note.actions[0].title;
+                            // The number passed is 1-based and picks actions[number - 1] from the
+                            // server notice. Only the first three server actions get a button.
+                            action1.callback = delegate (object reference) { DynamicNotificationCallback(reference, 1); };
+                            notification.action1 = action1;
+                        }
+                            
+                        if (note.actions.Count >= 2)
+                        {
+                            NotificationAction action2 = new NotificationAction();
+                            action2.title = note.actions[1].title;
+                            action2.callback = delegate (object reference) { DynamicNotificationCallback(reference, 2); };
+                            notification.action2 = action2;
+                        }
+
+                        if (note.actions.Count >= 3)
+                        {
+                            NotificationAction action3 = new NotificationAction();
+                            action3.title = note.actions[2].title;
+                            action3.callback = delegate (object reference) { DynamicNotificationCallback(reference, 3); };
+                            notification.action3 = action3;
+                        }            
+
+                        Notifications.Add(notification);
                     }
-                        
-                    if (note.actions.Count >= 2)
-                    {
-                        NotificationAction action2 = new NotificationAction();
-                        action2.title = note.actions[1].title;
-                        action2.callback = delegate (object reference) { DynamicNotificationCallback(reference, 2); };
-                        notification.action2 = action2;
-                    }
-
-                    if (note.actions.Count >= 3)
-                    {
-                        NotificationAction action3 = new NotificationAction();
-                        action3.title = note.actions[2].title;
-                        action3.callback = delegate (object reference) { DynamicNotificationCallback(reference, 3); };
-                        notification.action3 = action3;
-                    }            
-
-                    Notifications.Add(notification);
                 }
             }
             catch

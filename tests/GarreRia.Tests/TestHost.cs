@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -138,6 +139,31 @@ namespace GarreRia.Tests
                 await WaitFor(() => Forms.frmMain != null, 30000);
                 await WaitFor(() => DayDetection.currentDayId.HasValue, 30000);
             });
+        }
+    }
+
+    /// <summary>
+    /// Answers a portal that this machine cannot reach; the rest goes through to the stand-in.
+    /// </summary>
+    class Portal : HttpClientHandler
+    {
+        readonly string host;
+        readonly Func<HttpRequestMessage, string> answer;
+        public readonly List<string> received = new List<string>();
+
+        public Portal(string host, Func<HttpRequestMessage, string> answer)
+        {
+            this.host = host;
+            this.answer = answer;
+        }
+
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            if (request.RequestUri.Host != host)
+                return await base.SendAsync(request, cancellationToken);
+
+            received.Add(request.Method + " " + request.RequestUri.PathAndQuery + " " + (request.Content == null ? "" : await request.Content.ReadAsStringAsync()));
+            return new HttpResponseMessage(HttpStatusCode.OK) { Content = new StringContent(answer(request)) };
         }
     }
 
