@@ -113,12 +113,12 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblDescription;
-        internal System.Windows.Forms.TextBox txtDescription;
-        internal System.Windows.Forms.Label lblTimes;
-        internal System.Windows.Forms.Label lblContact;
-        internal System.Windows.Forms.ComboBox cmbContact;
-        internal System.Windows.Forms.LinkLabel lnkNewContact;
-        internal System.Windows.Forms.Button btnConfirm;
+        private System.Windows.Forms.Label lblDescription;
+        private System.Windows.Forms.TextBox txtDescription;
+        private System.Windows.Forms.Label lblTimes;
+        private System.Windows.Forms.Label lblContact;
+        private System.Windows.Forms.ComboBox cmbContact;
+        private System.Windows.Forms.LinkLabel lnkNewContact;
+        private System.Windows.Forms.Button btnConfirm;
     }
 }

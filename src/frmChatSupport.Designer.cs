@@ -59,7 +59,7 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblText;
-        internal System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Label lblText;
+        private System.Windows.Forms.Button btnClose;
     }
 }

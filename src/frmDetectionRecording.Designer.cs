@@ -84,9 +84,9 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblExplanation;
-        internal System.Windows.Forms.Button btnStart;
-        internal System.Windows.Forms.Button btnStop;
-        internal System.Windows.Forms.Timer tmrSnapshot;
+        private System.Windows.Forms.Label lblExplanation;
+        private System.Windows.Forms.Button btnStart;
+        private System.Windows.Forms.Button btnStop;
+        private System.Windows.Forms.Timer tmrSnapshot;
     }
 }

@@ -119,12 +119,12 @@ namespace GarreRia
         }
 
         private System.Windows.Forms.Label lblEmail;
-        internal System.Windows.Forms.TextBox txtEmail;
+        private System.Windows.Forms.TextBox txtEmail;
         private System.Windows.Forms.Label lblPassword;
-        internal System.Windows.Forms.TextBox txtPassword;
+        private System.Windows.Forms.TextBox txtPassword;
         private System.Windows.Forms.Label lblTwoFactor;
-        internal System.Windows.Forms.TextBox txtTwoFactor;
-        internal System.Windows.Forms.Label lblError;
-        internal System.Windows.Forms.Button btnLogin;
+        private System.Windows.Forms.TextBox txtTwoFactor;
+        private System.Windows.Forms.Label lblError;
+        private System.Windows.Forms.Button btnLogin;
     }
 }

@@ -68,7 +68,7 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Button btnRecord;
-        internal System.Windows.Forms.Button btnTag;
+        private System.Windows.Forms.Button btnRecord;
+        private System.Windows.Forms.Button btnTag;
     }
 }

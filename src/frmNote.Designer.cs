@@ -72,8 +72,8 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblNote;
-        internal System.Windows.Forms.TextBox txtNote;
-        internal System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Label lblNote;
+        private System.Windows.Forms.TextBox txtNote;
+        private System.Windows.Forms.Button btnSave;
     }
 }

@@ -133,13 +133,13 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.PictureBox picIcon;
-        internal System.Windows.Forms.Label lblTitle;
-        internal System.Windows.Forms.Label lblSubtitle;
-        internal System.Windows.Forms.Button btnClose;
-        internal System.Windows.Forms.Button btnAction1;
-        internal System.Windows.Forms.Button btnAction2;
-        internal System.Windows.Forms.Button btnAction3;
-        internal System.Windows.Forms.Timer tmrCountdown;
+        private System.Windows.Forms.PictureBox picIcon;
+        private System.Windows.Forms.Label lblTitle;
+        private System.Windows.Forms.Label lblSubtitle;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Button btnAction1;
+        private System.Windows.Forms.Button btnAction2;
+        private System.Windows.Forms.Button btnAction3;
+        private System.Windows.Forms.Timer tmrCountdown;
     }
 }

@@ -52,6 +52,6 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblCount;
+        private System.Windows.Forms.Label lblCount;
     }
 }

@@ -74,8 +74,8 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblText;
-        internal System.Windows.Forms.Button btnOpen;
-        internal System.Windows.Forms.Button btnDone;
+        private System.Windows.Forms.Label lblText;
+        private System.Windows.Forms.Button btnOpen;
+        private System.Windows.Forms.Button btnDone;
     }
 }

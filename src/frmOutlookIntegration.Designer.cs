@@ -62,7 +62,7 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblExplanation;
-        internal System.Windows.Forms.Button btnConfirm;
+        private System.Windows.Forms.Label lblExplanation;
+        private System.Windows.Forms.Button btnConfirm;
     }
 }

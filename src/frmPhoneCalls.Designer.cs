@@ -109,11 +109,11 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblStatus;
-        internal System.Windows.Forms.Label lblContact;
-        internal System.Windows.Forms.ComboBox cmbContact;
-        internal System.Windows.Forms.LinkLabel lnkNewContact;
-        internal System.Windows.Forms.Button btnStart;
-        internal System.Windows.Forms.Button btnStop;
+        private System.Windows.Forms.Label lblStatus;
+        private System.Windows.Forms.Label lblContact;
+        private System.Windows.Forms.ComboBox cmbContact;
+        private System.Windows.Forms.LinkLabel lnkNewContact;
+        private System.Windows.Forms.Button btnStart;
+        private System.Windows.Forms.Button btnStop;
     }
 }

@@ -166,17 +166,17 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblLanguage;
-        internal System.Windows.Forms.ComboBox cmbLanguage;
-        internal System.Windows.Forms.CheckBox chkCollapseMenu;
-        internal System.Windows.Forms.CheckBox chkRecordButton;
-        internal System.Windows.Forms.CheckBox chkRecordingDisabled;
-        internal System.Windows.Forms.CheckBox chkBookPreviousDay;
-        internal System.Windows.Forms.CheckBox chkBookCurrentDay;
-        internal System.Windows.Forms.Label lblFolders;
-        internal System.Windows.Forms.Button btnSelectFolder;
-        internal System.Windows.Forms.Button btnAutoDiscover;
-        internal System.Windows.Forms.Label lblFolderResult;
-        internal System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Label lblLanguage;
+        private System.Windows.Forms.ComboBox cmbLanguage;
+        private System.Windows.Forms.CheckBox chkCollapseMenu;
+        private System.Windows.Forms.CheckBox chkRecordButton;
+        private System.Windows.Forms.CheckBox chkRecordingDisabled;
+        private System.Windows.Forms.CheckBox chkBookPreviousDay;
+        private System.Windows.Forms.CheckBox chkBookCurrentDay;
+        private System.Windows.Forms.Label lblFolders;
+        private System.Windows.Forms.Button btnSelectFolder;
+        private System.Windows.Forms.Button btnAutoDiscover;
+        private System.Windows.Forms.Label lblFolderResult;
+        private System.Windows.Forms.Button btnSave;
     }
 }

@@ -105,11 +105,11 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblDescription;
-        internal System.Windows.Forms.ListBox lstContacts;
-        internal System.Windows.Forms.LinkLabel lnkNewContact;
-        internal System.Windows.Forms.CheckBox chkInternal;
-        internal System.Windows.Forms.Button btnIgnore;
-        internal System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Label lblDescription;
+        private System.Windows.Forms.ListBox lstContacts;
+        private System.Windows.Forms.LinkLabel lnkNewContact;
+        private System.Windows.Forms.CheckBox chkInternal;
+        private System.Windows.Forms.Button btnIgnore;
+        private System.Windows.Forms.Button btnSave;
     }
 }

@@ -56,7 +56,7 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblTitle;
-        internal System.Windows.Forms.ListBox lstLogs;
+        private System.Windows.Forms.Label lblTitle;
+        private System.Windows.Forms.ListBox lstLogs;
     }
 }

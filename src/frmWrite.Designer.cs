@@ -145,15 +145,15 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblContact;
-        internal System.Windows.Forms.ComboBox cmbContact;
-        internal System.Windows.Forms.LinkLabel lnkNewContact;
-        internal System.Windows.Forms.Label lblDescription;
-        internal System.Windows.Forms.TextBox txtDescription;
-        internal System.Windows.Forms.Label lblStart;
-        internal System.Windows.Forms.DateTimePicker dtpStart;
-        internal System.Windows.Forms.Label lblEnd;
-        internal System.Windows.Forms.DateTimePicker dtpEnd;
-        internal System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Label lblContact;
+        private System.Windows.Forms.ComboBox cmbContact;
+        private System.Windows.Forms.LinkLabel lnkNewContact;
+        private System.Windows.Forms.Label lblDescription;
+        private System.Windows.Forms.TextBox txtDescription;
+        private System.Windows.Forms.Label lblStart;
+        private System.Windows.Forms.DateTimePicker dtpStart;
+        private System.Windows.Forms.Label lblEnd;
+        private System.Windows.Forms.DateTimePicker dtpEnd;
+        private System.Windows.Forms.Button btnSave;
     }
 }

@@ -47,6 +47,6 @@ namespace GarreRia
 
         }
 
-        internal System.Windows.Forms.Label lblContact;
+        private System.Windows.Forms.Label lblContact;
     }
 }

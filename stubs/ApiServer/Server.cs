@@ -55,11 +55,6 @@ namespace ApiServer
             }) { IsBackground = true }.Start();
         }
 
-        public void Stop()
-        {
-            listener.Close();
-        }
-
         /// <summary>
         /// Billing state: the product a user pays for (null for none), set only by a test's own call.
         /// </summary>

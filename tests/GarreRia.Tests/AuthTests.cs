@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using GarreRia;
 using Xunit;
 
@@ -13,10 +14,10 @@ namespace GarreRia.Tests
             TestHost.SignedOut(async () =>
             {
                 frmLogin form = new frmLogin();
-                form.txtEmail.Text = "anna@example.com";
-                form.txtPassword.Text = "wrong";
+                TestHost.Get<TextBox>(form, "txtEmail").Text = "anna@example.com";
+                TestHost.Get<TextBox>(form, "txtPassword").Text = "wrong";
                 await form.Login();
-                Assert.Equal("Wrong e-mail or password.", form.lblError.Text);
+                Assert.Equal("Wrong e-mail or password.", TestHost.Get<Label>(form, "lblError").Text);
 
                 Assert.Equal("success", await Auth.LegacyLogin("anna@example.com", "welcome1"));
                 Assert.NotEmpty(Auth.token);
@@ -33,15 +34,15 @@ namespace GarreRia.Tests
             {
                 frmLogin form = new frmLogin();
                 form.LoginFailed();
-                form.txtEmail.Text = "bram@example.com";
-                form.txtPassword.Text = "secret22";
+                TestHost.Get<TextBox>(form, "txtEmail").Text = "bram@example.com";
+                TestHost.Get<TextBox>(form, "txtPassword").Text = "secret22";
                 await form.Login();
-                Assert.True(form.txtTwoFactor.Visible);
-                Assert.Equal("Enter your two-factor code.", form.lblError.Text);
+                Assert.True(TestHost.Get<TextBox>(form, "txtTwoFactor").Visible);
+                Assert.Equal("Enter your two-factor code.", TestHost.Get<Label>(form, "lblError").Text);
 
-                form.txtTwoFactor.Text = "000000";
+                TestHost.Get<TextBox>(form, "txtTwoFactor").Text = "000000";
                 await form.Login();
-                Assert.Equal("The two-factor code is wrong.", form.lblError.Text);
+                Assert.Equal("The two-factor code is wrong.", TestHost.Get<Label>(form, "lblError").Text);
                 form.Close();
             });
         }

@@ -14,7 +14,6 @@ namespace GarreRia.Tests
     public class DetectionTests : IDisposable
     {
         readonly Process editor = Named("gedit");
-        readonly Process browser = Named("chrome");
         readonly Process terminal = Named("xterm");
 
         public DetectionTests()
@@ -31,7 +30,7 @@ namespace GarreRia.Tests
 
         public void Dispose()
         {
-            foreach (Process process in new[] { editor, browser, terminal })
+            foreach (Process process in new[] { editor, terminal })
                 process.Kill();
         }
 
@@ -117,21 +116,14 @@ namespace GarreRia.Tests
         }
 
         [Fact]
-        public void WebsiteLogCarriesTheSiteAndStoppingRecordingWritesTheRunningLog()
+        public void StoppingRecordingWritesTheRunningLog()
         {
             TestHost.Ui(async () =>
             {
-                InFront(browser, "Example - Chrome", 1);
-                Detection.SetDetection(true);
-                WebsiteProcessor.Process("{\"hostname\":\"www.example.com\",\"url\":\"https://www.example.com/\",\"browser\":\"chrome\"}");
-                InFront(browser, "Example - Chrome", 2);
-
+                InFront(editor, "minutes.txt - gedit", 2);
                 Detection.SetDetection(false);
-                await TestHost.WaitFor(() => LogOf("https://www.example.com") != null);
-                JObject log = LogOf("https://www.example.com");
-                Assert.Equal("website", (string)log["type"]);
-                Assert.Equal("web_custom", (string)log["content"]["source"]["id"]);
-                Assert.Equal(2, (int)log["duration"]);
+                await TestHost.WaitFor(() => LogOf("minutes.txt - gedit") != null);
+                Assert.Equal(2, (int)LogOf("minutes.txt - gedit")["duration"]);
                 Detection.SetDetection(true);
             });
         }

@@ -27,7 +27,7 @@ namespace GarreRia.Tests
                 contact.Show();
                 TestHost.Click(contact, "BtnSave_Click");
                 await TestHost.WaitFor(() => contact.IsDisposed);
-                Assert.Equal("Visser Transport", ((ContactObject)Forms.frmWrite.cmbContact.SelectedItem).name);
+                Assert.Equal("Visser Transport", ((ContactObject)TestHost.Get<ComboBox>(Forms.frmWrite, "cmbContact").SelectedItem).name);
 
                 frmContact empty = new frmContact("", "tagForm");
                 empty.Show();
@@ -47,7 +47,7 @@ namespace GarreRia.Tests
             TestHost.Ui(async () =>
             {
                 Forms.frmWrite.ShowForm(ContactSuggest.contacts[0], "Quarterly figures");
-                Forms.frmWrite.btnSave.PerformClick();
+                TestHost.Get<Button>(Forms.frmWrite, "btnSave").PerformClick();
                 await TestHost.WaitFor(() => Stored("time-entries").Any(e => (string)e["description"] == "Quarterly figures"));
                 JObject entry = Stored("time-entries").Last();
                 Assert.Equal(ContactSuggest.contacts[0].id, (int)entry["contact_id"]);
@@ -61,12 +61,12 @@ namespace GarreRia.Tests
             TestHost.Ui(async () =>
             {
                 Forms.frmPhoneCalls.ShowForm(null);
-                Forms.frmPhoneCalls.btnStart.PerformClick();
+                TestHost.Get<Button>(Forms.frmPhoneCalls, "btnStart").PerformClick();
                 Assert.NotNull(PhoneCalls.manualPhoneCall);
                 Assert.False(TestHost.Get<Label>(Forms.frmMain, "lblTotalTime").Visible);
 
-                Forms.frmPhoneCalls.cmbContact.SelectedIndex = 1;
-                Forms.frmPhoneCalls.btnStop.PerformClick();
+                TestHost.Get<ComboBox>(Forms.frmPhoneCalls, "cmbContact").SelectedIndex = 1;
+                TestHost.Get<Button>(Forms.frmPhoneCalls, "btnStop").PerformClick();
                 await TestHost.WaitFor(() => PhoneCalls.manualPhoneCall == null);
                 JObject call = Stored("phone-calls").Last();
                 Assert.True((bool)call["manual"]);
@@ -90,8 +90,8 @@ namespace GarreRia.Tests
                 AppointmentObject passed = Appointments.RecentlyPassedAppointment() as AppointmentObject;
                 Forms.frmAppointments.ShowForm();
                 Forms.frmAppointments.LoadAppointmentData(passed, true);
-                Assert.Equal("Client visit", Forms.frmAppointments.txtDescription.Text);
-                Forms.frmAppointments.btnConfirm.PerformClick();
+                Assert.Equal("Client visit", TestHost.Get<TextBox>(Forms.frmAppointments, "txtDescription").Text);
+                TestHost.Get<Button>(Forms.frmAppointments, "btnConfirm").PerformClick();
 
                 await TestHost.WaitFor(() => (string)Stored("appointments").Single(a => (int)a["id"] == 31)["status"] == "processed");
                 await TestHost.WaitFor(() => !Appointments.appointmentStatus);
@@ -107,8 +107,9 @@ namespace GarreRia.Tests
                 Detection.ForegroundUpdated(editor, IntPtr.Zero, "offer.txt - gedit", editor.MainModule.FileName);
                 Forms.frmTag.ShowForm();
                 Assert.True(Forms.frmTag.frmShown);
-                Forms.frmTag.lstContacts.SelectedItem = Forms.frmTag.lstContacts.Items.Cast<ContactObject>().First(c => c.name == "Jansen Bouw");
-                Forms.frmTag.btnSave.PerformClick();
+                ListBox contacts = TestHost.Get<ListBox>(Forms.frmTag, "lstContacts");
+                contacts.SelectedItem = contacts.Items.Cast<ContactObject>().First(c => c.name == "Jansen Bouw");
+                TestHost.Get<Button>(Forms.frmTag, "btnSave").PerformClick();
 
                 await TestHost.WaitFor(() => Detection.currentTagContact != null);
                 Assert.Equal("Jansen Bouw", Detection.currentTagContact.name);
@@ -128,8 +129,9 @@ namespace GarreRia.Tests
                 foreach (string name in new[] { "Jansen Bouw", "Bakkerij Smit" })
                 {
                     Forms.frmTag.ShowForm();
-                    Forms.frmTag.lstContacts.SelectedItem = Forms.frmTag.lstContacts.Items.Cast<ContactObject>().First(c => c.name == name);
-                    Forms.frmTag.btnSave.PerformClick();
+                    ListBox contacts = TestHost.Get<ListBox>(Forms.frmTag, "lstContacts");
+                    contacts.SelectedItem = contacts.Items.Cast<ContactObject>().First(c => c.name == name);
+                    TestHost.Get<Button>(Forms.frmTag, "btnSave").PerformClick();
                     await TestHost.WaitFor(() => Detection.currentTagContact?.name == name);
                 }
 
@@ -170,13 +172,13 @@ namespace GarreRia.Tests
             TestHost.Ui(async () =>
             {
                 Forms.frmSettings.ShowForm();
-                Forms.frmSettings.chkCollapseMenu.Checked = true;
-                Forms.frmSettings.btnSave.PerformClick();
+                TestHost.Get<CheckBox>(Forms.frmSettings, "chkCollapseMenu").Checked = true;
+                TestHost.Get<Button>(Forms.frmSettings, "btnSave").PerformClick();
                 await TestHost.WaitFor(() => (bool)TestHost.Api.state["preferences"]["1"]["windows_options"]["collapse_menu"]);
 
                 Forms.frmSettings.ShowForm();
-                Forms.frmSettings.chkCollapseMenu.Checked = false;
-                Forms.frmSettings.btnSave.PerformClick();
+                TestHost.Get<CheckBox>(Forms.frmSettings, "chkCollapseMenu").Checked = false;
+                TestHost.Get<Button>(Forms.frmSettings, "btnSave").PerformClick();
                 await TestHost.WaitFor(() => !(bool)TestHost.Api.state["preferences"]["1"]["windows_options"]["collapse_menu"]);
             });
         }

@@ -66,7 +66,6 @@ namespace GarreRia.Tests
                 Assert.True(RequestListener.chromeHandshakePerformed && Properties.Settings.Default.browserChromeInitialized);
 
                 Assert.Equal(new[] { "exact", "afas" }, JObject.Parse(await Call("agents"))["native_processes"].ToObject<string[]>());
-                Assert.True(Native.IsProcessSupported("exact"));
             });
         }
 

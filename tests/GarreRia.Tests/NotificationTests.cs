@@ -31,16 +31,16 @@ namespace GarreRia.Tests
                 Notifications.Add(passing);
                 Notifications.Add(kept);
                 Assert.True(Forms.frmNotification.Visible);
-                Assert.Equal("Passing", Forms.frmNotification.lblTitle.Text);
+                Assert.Equal("Passing", TestHost.Get<Label>(Forms.frmNotification, "lblTitle").Text);
 
-                await TestHost.WaitFor(() => Forms.frmNotification.lblTitle.Text == "Kept");
+                await TestHost.WaitFor(() => TestHost.Get<Label>(Forms.frmNotification, "lblTitle").Text == "Kept");
                 Assert.DoesNotContain(passing, Notifications.notifications);
 
                 await TestHost.WaitFor(() => !Forms.frmNotification.Visible);
                 Assert.Contains(kept, Notifications.notifications);
                 Assert.Equal(1, Notifications.unreadNotificationCount);
                 Assert.True(Forms.frmNotificationCount.Visible);
-                Assert.Equal("1", Forms.frmNotificationCount.lblCount.Text);
+                Assert.Equal("1", TestHost.Get<Label>(Forms.frmNotificationCount, "lblCount").Text);
                 Forms.frmNotificationCount.HideForm();
             });
         }
@@ -53,10 +53,10 @@ namespace GarreRia.Tests
                 object handed = null;
                 Notification notice = new Notification { title = "Act", timeout = 30, reference = "ref", action1 = new NotificationAction { title = "Do", callback = reference => handed = reference } };
                 Notifications.Add(notice);
-                Assert.Equal("Do", Forms.frmNotification.btnAction1.Text);
-                Assert.False(Forms.frmNotification.btnAction2.Visible);
+                Assert.Equal("Do", TestHost.Get<Button>(Forms.frmNotification, "btnAction1").Text);
+                Assert.False(TestHost.Get<Button>(Forms.frmNotification, "btnAction2").Visible);
 
-                Forms.frmNotification.btnAction1.PerformClick();
+                TestHost.Get<Button>(Forms.frmNotification, "btnAction1").PerformClick();
                 Assert.Equal("ref", handed);
                 Assert.DoesNotContain(notice, Notifications.notifications);
                 Assert.False(Forms.frmNotification.Visible);
@@ -100,8 +100,11 @@ namespace GarreRia.Tests
         {
             TestHost.Ui(async () =>
             {
-                App.accountState = AccountState.TRIAL;
-                App.trialDaysRemaining = 3;
+                TestHost.Api.SetSubscription("anna@example.com", "timesheets", DateTime.Now.AddDays(3));
+                await Auth.LoadUserData();
+                App.LoadAccount(Auth.User);
+                Assert.Equal(AccountState.TRIAL, App.accountState);
+                Assert.Equal(3, App.trialDaysRemaining);
                 TestHost.Set(typeof(Reminders), "nextTrialReminder", DateTime.Now.AddMinutes(-1));
                 TestHost.Set(typeof(Reminders), "nextBookReminder", DateTime.Now.AddMinutes(-1));
                 Reminders.generalReminderThreshold = DateTime.Now.AddMinutes(-1);
@@ -112,7 +115,9 @@ namespace GarreRia.Tests
                 Assert.Equal(11, Reminders.currentOpenDay.id);
 
                 await TestHost.WaitFor(() => TestHost.Get<Control>(Tooltip.toolTip, "tooltip_window")?.Text == "Your trial ends soon.");
-                App.accountState = AccountState.ACTIVE;
+                TestHost.Api.SetSubscription("anna@example.com", "timesheets");
+                await Auth.LoadUserData();
+                App.LoadAccount(Auth.User);
             });
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+using System.Windows.Forms;
 using GarreRia;
 using Xunit;
 
@@ -24,7 +25,7 @@ namespace GarreRia.Tests
                     Detection.activeProcessName = "cashbook";
                     frmDetectionRecording form = new frmDetectionRecording(DetectionRecordingType.NATIVE, "cashbook", DetectionRecordingReason.UNSUPPORTED_APP, "Cash Book", IntPtr.Zero);
                     form.Show();
-                    form.btnStart.PerformClick();
+                    TestHost.Get<Button>(form, "btnStart").PerformClick();
                     await TestHost.WaitFor(() => DetectionRecording.recordingStatus);
                     Assert.Equal("r1", DetectionRecording.recordingId);
                     Assert.Contains("\"identifier\":\"cashbook\"", portal.received[0]);
@@ -33,7 +34,7 @@ namespace GarreRia.Tests
                     await TestHost.WaitFor(() => portal.received.Exists(r => r.StartsWith("POST /api/recordings/snapshots/r1")));
                     Assert.Contains("\"title\":\"Cash Book\"", portal.received.Find(r => r.StartsWith("POST /api/recordings/snapshots/r1")));
 
-                    form.btnStop.PerformClick();
+                    TestHost.Get<Button>(form, "btnStop").PerformClick();
                     Assert.False(DetectionRecording.recordingStatus);
                     Assert.True(form.IsDisposed);
                 });

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using Xunit.Abstractions;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 [assembly: TestCollectionOrderer("GarreRia.Tests.ExitLast", "GarreRia.Tests")]
@@ -168,13 +169,18 @@ namespace GarreRia.Tests
     }
 
     /// <summary>
-    /// The tests that end the program run after all others.
+    /// The tests that end the program run after all others, by name among themselves.
     /// </summary>
-    public class ExitLast : ITestCollectionOrderer
+    public class ExitLast : ITestCollectionOrderer, ITestCaseOrderer
     {
         public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections)
         {
             return collections.OrderBy(c => c.DisplayName.Contains("ExitTests") ? 1 : 0);
+        }
+
+        public IEnumerable<T> OrderTestCases<T>(IEnumerable<T> testCases) where T : ITestCase
+        {
+            return testCases.OrderBy(t => t.TestMethod.Method.Name);
         }
     }
 }
