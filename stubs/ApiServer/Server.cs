@@ -84,7 +84,7 @@ namespace ApiServer
             int status = 200;
             JToken answer;
             string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-            JObject input = body.Trim().StartsWith("{") ? JObject.Parse(body) : new JObject();
+            JObject input = body.Trim().StartsWith("{") ? JsonConvert.DeserializeObject<JObject>(body, new JsonSerializerSettings { DateParseHandling = DateParseHandling.None }) : new JObject();
             string path = context.Request.Url.AbsolutePath.Trim('/');
             string method = context.Request.HttpMethod.ToUpper();
 

@@ -14,6 +14,8 @@ namespace JsonApiSerializer
         public JsonApiSerializerSettings()
         {
             Converters.Add(new DocumentConverter());
+            // A string field gets the text as the service sent it.
+            DateParseHandling = DateParseHandling.None;
         }
     }
 

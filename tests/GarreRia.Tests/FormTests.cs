@@ -75,14 +75,15 @@ namespace GarreRia.Tests
         }
 
         [Fact]
-        public void ConfirmingAPassedAppointmentEndsIt()
+        public void ConfirmingAPassedAppointmentEndsItAndKeepsItsTimes()
         {
             TestHost.Ui(async () =>
             {
+                string startedAt = DateTime.Now.AddHours(-2).ToString("s");
                 TestHost.Api.Collection("appointments").Add(new JObject
                 {
                     ["id"] = 31, ["user_id"] = 1, ["date"] = DateTime.Today.ToString("yyyy-MM-dd"), ["status"] = "open", ["description"] = "Client visit",
-                    ["started_at"] = DateTime.Now.AddHours(-2).ToString("s"), ["ended_at"] = DateTime.Now.AddMinutes(-5).ToString("s"),
+                    ["started_at"] = startedAt, ["ended_at"] = DateTime.Now.AddMinutes(-5).ToString("s"),
                 });
                 await Appointments.Load();
                 await TestHost.WaitFor(() => Appointments.appointmentStatus);
@@ -94,6 +95,7 @@ namespace GarreRia.Tests
                 TestHost.Get<Button>(Forms.frmAppointments, "btnConfirm").PerformClick();
 
                 await TestHost.WaitFor(() => (string)Stored("appointments").Single(a => (int)a["id"] == 31)["status"] == "processed");
+                Assert.Equal(startedAt, (string)Stored("appointments").Single(a => (int)a["id"] == 31)["started_at"]);
                 await TestHost.WaitFor(() => !Appointments.appointmentStatus);
             });
         }
