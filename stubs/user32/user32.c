@@ -6,6 +6,7 @@
 #include <X11/Xatom.h>
 #include <X11/Xutil.h>
 #include <X11/extensions/scrnsaver.h>
+#include <X11/extensions/XRes.h>
 #include <iconv.h>
 #include <stdint.h>
 #include <string.h>
@@ -23,23 +24,47 @@ static Display *display(void)
 
 static int ignore_errors(Display *d, XErrorEvent *e) { (void)d; (void)e; return 0; }
 
+/* The process the window names in _NET_WM_PID; else, from the X-Resource extension, the process
+ * of the client that made it (Mono's windows name none). */
 static long window_pid(Display *d, Window w)
 {
     Atom pid_atom = XInternAtom(d, "_NET_WM_PID", True), type;
     int format;
     unsigned long count, after;
     unsigned char *data = NULL;
-    long pid = 0;
-    if (pid_atom == None) return 0;
-    if (XGetWindowProperty(d, w, pid_atom, 0, 1, False, XA_CARDINAL, &type, &format, &count, &after, &data) == Success && data)
+    long pid = 0, clients = 0, i;
+    XResClientIdSpec spec = { w, XRES_CLIENT_ID_PID_MASK };
+    XResClientIdValue *values = NULL;
+    if (pid_atom != None && XGetWindowProperty(d, w, pid_atom, 0, 1, False, XA_CARDINAL, &type, &format, &count, &after, &data) == Success && data)
     {
         if (count == 1) pid = (long)*(unsigned long *)data;
         XFree(data);
     }
+    if (!pid && XResQueryClientIds(d, 1, &spec, &clients, &values) == Success)
+    {
+        for (i = 0; i < clients; i++)
+            if (XResGetClientPid(&values[i]) > 0) pid = XResGetClientPid(&values[i]);
+        XResClientIdsDestroy(clients, values);
+    }
     return pid;
 }
 
-/* The focused window, or the nearest parent of it that names its process. */
+/* The topmost window shown on the screen. */
+static Window topmost_window(Display *d)
+{
+    Window root, parent, *children, top = None;
+    unsigned int n;
+    XWindowAttributes attributes;
+    if (!XQueryTree(d, DefaultRootWindow(d), &root, &parent, &children, &n)) return None;
+    while (n-- > 0 && top == None)
+        if (XGetWindowAttributes(d, children[n], &attributes) && attributes.map_state == IsViewable) top = children[n];
+    if (children) XFree(children);
+    return top;
+}
+
+/* The focused window, or the nearest parent of it that names its process. Where no window has the
+ * focus (without a window manager none is given it when the focused one closes), the topmost one,
+ * as Windows activates the next window. */
 intptr_t GetForegroundWindow(void)
 {
     Display *d = display();
@@ -49,6 +74,8 @@ intptr_t GetForegroundWindow(void)
     if (!d) return 0;
     XSetErrorHandler(ignore_errors);
     XGetInputFocus(d, &focus, &revert);
+    if (focus == None || focus == PointerRoot || focus == DefaultRootWindow(d))
+        focus = topmost_window(d);
     while (focus != None && focus != PointerRoot && !window_pid(d, focus))
     {
         if (!XQueryTree(d, focus, &root, &parent, &children, &n)) return 0;
