@@ -86,18 +86,18 @@ namespace GarreRia.Tests
         {
             TestHost.Ui(async () =>
             {
-                InFront(editor, "offer.txt - gedit", 2);
+                InFront(editor, "tender.txt - gedit", 2);
                 InFront(Process.GetCurrentProcess(), "Tag", 2);
                 Assert.True(Detection.selfActive);
                 Assert.Equal("native:gedit", Tags.CurrentActivityKey());
 
                 AbsenceDetection.absenceThreshold = -1;
-                InFront(editor, "offer.txt - gedit", 3);
+                InFront(editor, "tender.txt - gedit", 3);
                 AbsenceDetection.absenceThreshold = 300;
-                InFront(editor, "offer.txt - gedit", 1);
+                InFront(editor, "tender.txt - gedit", 1);
                 InFront(terminal, "bash", 1);
-                await TestHost.WaitFor(() => LogOf("offer.txt - gedit") != null);
-                Assert.Equal(3, (int)LogOf("offer.txt - gedit")["duration"]);
+                await TestHost.WaitFor(() => LogOf("tender.txt - gedit") != null);
+                Assert.Equal(3, (int)LogOf("tender.txt - gedit")["duration"]);
             });
         }
 
