@@ -42,11 +42,11 @@ static long window_pid(Display *d, Window w)
     }
     if (!pid && XResQueryClientIds(d, 1, &spec, &clients, &values) == Success)
     {
-        for (i = 0; i < clients; i++)
-            if (XResGetClientPid(&values[i]) > 0) pid = XResGetClientPid(&values[i]);
+        for (i = 0; i < clients && pid <= 0; i++)
+            pid = XResGetClientPid(&values[i]);
         XResClientIdsDestroy(clients, values);
     }
-    return pid;
+    return pid > 0 ? pid : 0;
 }
 
 /* The topmost window shown on the screen. */

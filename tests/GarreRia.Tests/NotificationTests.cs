@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using System.Reflection;
 using System.Windows.Forms;
 using GarreRia;
@@ -67,32 +66,23 @@ namespace GarreRia.Tests
         public void PortalsListBecomesNotificationsWithTheirButtons()
         {
             Portal portal = new Portal("portal.example", request => "[{\"title\":\"Chat with us\",\"subtitle\":\"We are online\",\"icon\":3,\"persist\":1,\"timeout\":5,\"actions\":[{\"title\":\"Chat\",\"action\":\"start_chat\"},{\"title\":\"Read\",\"action\":\"open_url\",\"reference\":\"https://news.example/update\"}]}]");
-            HttpClient kept = Requests.httpClient;
-            Requests.httpClient = new HttpClient(portal);
-            try
+            TestHost.WithPortal(portal, async () =>
             {
-                TestHost.Ui(async () =>
-                {
-                    // The interval's tick, as the timer gives it.
-                    typeof(Notifications).GetMethod("DynamicNotificationInterval_Elapsed", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null, null });
-                    await TestHost.WaitFor(() => Notifications.notifications.Any(n => n.title == "Chat with us"));
-                    Assert.Equal("GET /api/notifications?user_id=" + Auth.User.id + " ", portal.received.Single());
-                    Notification notice = Notifications.notifications.Single(n => n.title == "Chat with us");
-                    Assert.True(notice.persist);
-                    Assert.Equal(NotificationIcon.LIGHTNING, notice.icon);
-                    Assert.Equal("Read", notice.action2.title);
-                    Assert.Null(notice.action3);
+                // The interval's tick, as the timer gives it.
+                typeof(Notifications).GetMethod("DynamicNotificationInterval_Elapsed", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { null, null });
+                await TestHost.WaitFor(() => Notifications.notifications.Any(n => n.title == "Chat with us"));
+                Assert.Equal("GET /api/notifications?user_id=" + Auth.User.id + " ", portal.received.Single());
+                Notification notice = Notifications.notifications.Single(n => n.title == "Chat with us");
+                Assert.True(notice.persist);
+                Assert.Equal(NotificationIcon.LIGHTNING, notice.icon);
+                Assert.Equal("Read", notice.action2.title);
+                Assert.Null(notice.action3);
 
-                    notice.action1.callback(notice.reference);
-                    Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is frmChatSupport);
-                    Assert.True(TestHost.WasOpened(Partners.config.urls.chat));
-                    Application.OpenForms.Cast<Form>().First(f => f is frmChatSupport).Close();
-                });
-            }
-            finally
-            {
-                Requests.httpClient = kept;
-            }
+                notice.action1.callback(notice.reference);
+                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is frmChatSupport);
+                Assert.True(TestHost.WasOpened(Partners.config.urls.chat));
+                Application.OpenForms.Cast<Form>().First(f => f is frmChatSupport).Close();
+            });
         }
 
         [Fact]

@@ -81,6 +81,17 @@ namespace GarreRia.Tests
         }
 
         /// <summary>
+        /// Runs a test body with a portal this machine cannot reach answered by the handler given.
+        /// </summary>
+        public static void WithPortal(Portal portal, Func<Task> body)
+        {
+            HttpClient kept = Requests.httpClient;
+            Requests.httpClient = new HttpClient(portal);
+            try { Ui(body); }
+            finally { Requests.httpClient = kept; }
+        }
+
+        /// <summary>
         /// Runs a sign-in as the program does it: with no session open. The session is back after.
         /// </summary>
         public static void SignedOut(Func<Task> body)
