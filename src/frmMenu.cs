@@ -47,6 +47,10 @@ namespace GarreRia
                 Reminders.menuTooltipShown = true;
                 Tooltip.Show(Translation.Get("TOOLTIP_RECORD", "form.frmmenu"), 6000, "menu", null, "");
             }
+            else if (Conditions.ShowShouldTagTooltip())
+            {
+                Tooltip.Show(Translation.Get("TOOLTIP_SHOULD_TAG", "form.frmtag"), 6000, null, Forms.frmTag, "");
+            }
             else if (Conditions.MenuTooltipRecordingDisabled())
             {
                 Tooltip.Show(Translation.Get("TOOLTIP_RECORDING_DISABLED", "form.frmmenu"), 6000, "menu", null, "");
@@ -55,10 +59,6 @@ namespace GarreRia
             {
                 suggestionTooltipShown = true;
                 Tooltip.Show(Translation.Get("TOOLTIP_SUGGESTION", "form.frmmenu"), 6000, "menu", null, "");
-            }
-            else if (Conditions.ShowShouldTagTooltip())
-            {
-                Tooltip.Show(Translation.Get("TOOLTIP_SHOULD_TAG", "form.frmtag"), 6000, null, Forms.frmTag, "");
             }
         }
 
@@ -73,7 +73,7 @@ namespace GarreRia
 
         private void btnTag_Click(object sender, EventArgs e)
         {
-            if (Conditions.CanTagCurrentProcess())
+            if (Conditions.CanToggleRecordingStatus())
             {
                 Forms.frmTag.ShowForm();
             }

@@ -246,7 +246,7 @@ namespace ApiServer
                 ["contact"] = contacts,
                 ["ignored"] = tag != null && (bool)tag["ignored"],
                 ["internal"] = tag != null && (bool)tag["internal"],
-                ["tags"] = tag == null ? new JArray() : new JArray(new JObject { ["id"] = tag["id"], ["contact_id"] = tag["contact_id"]?.ToString(), ["internal"] = tag["internal"] }),
+                ["tags"] = tag == null ? new JArray() : new JArray(new JObject { ["id"] = tag["id"], ["contact_id"] = (string)tag["contact_id"], ["internal"] = tag["internal"] }),
             };
         }
 

@@ -109,8 +109,7 @@ namespace GarreRia.Tests
             var editor = DetectionTests.Named("gedit");
             TestHost.Ui(async () =>
             {
-                Form window = new Form { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(50, 50), Size = new System.Drawing.Size(700, 500) };
-                window.Show();
+                Form window = TestHost.Window();
                 Detection.ForegroundUpdated(editor, window.Handle, "notes - gedit", editor.MainModule.FileName);
                 Assert.True(Conditions.MenuFormShown());
 

@@ -54,7 +54,7 @@ namespace GarreRia.Tests
         /// <summary>
         /// The stored log whose content names this; logs of earlier steps may still be arriving.
         /// </summary>
-        public static JObject LogOf(string d) => TestHost.Api.Collection("logs").Cast<JObject>().LastOrDefault(l => (string)l["content"]["context"]["d"] == d);
+        public static JObject LogOf(string d) => TestHost.Stored("logs").LastOrDefault(l => (string)l["content"]["context"]["d"] == d);
 
         static void InFront(Process process, string title, int seconds)
         {

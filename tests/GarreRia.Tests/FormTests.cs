@@ -15,8 +15,6 @@ namespace GarreRia.Tests
             TestHost.Ui(async () => Forms.frmMain.tmrProcessDetection.Enabled = false);
         }
 
-        static JObject[] Stored(string collection) => TestHost.Api.Collection(collection).Cast<JObject>().ToArray();
-
         [Fact]
         public void NewContactGoesToTheFormThatAskedAndAnEmptyNameIsRefused()
         {
@@ -48,8 +46,8 @@ namespace GarreRia.Tests
             {
                 Forms.frmWrite.ShowForm(ContactSuggest.contacts[0], "Quarterly figures");
                 TestHost.Get<Button>(Forms.frmWrite, "btnSave").PerformClick();
-                await TestHost.WaitFor(() => Stored("time-entries").Any(e => (string)e["description"] == "Quarterly figures"));
-                JObject entry = Stored("time-entries").Last();
+                await TestHost.WaitFor(() => TestHost.Stored("time-entries").Any(e => (string)e["description"] == "Quarterly figures"));
+                JObject entry = TestHost.Stored("time-entries").Last();
                 Assert.Equal(ContactSuggest.contacts[0].id, (int)entry["contact_id"]);
                 Assert.Equal(DayDetection.currentDayId, (int)entry["day_id"]);
             });
@@ -68,7 +66,7 @@ namespace GarreRia.Tests
                 TestHost.Get<ComboBox>(Forms.frmPhoneCalls, "cmbContact").SelectedIndex = 1;
                 TestHost.Get<Button>(Forms.frmPhoneCalls, "btnStop").PerformClick();
                 await TestHost.WaitFor(() => PhoneCalls.manualPhoneCall == null);
-                JObject call = Stored("phone-calls").Last();
+                JObject call = TestHost.Stored("phone-calls").Last();
                 Assert.True((bool)call["manual"]);
                 Assert.Equal(ContactSuggest.contacts[1].id, (int)call["contact_id"]);
             });
@@ -94,31 +92,54 @@ namespace GarreRia.Tests
                 Assert.Equal("Client visit", TestHost.Get<TextBox>(Forms.frmAppointments, "txtDescription").Text);
                 TestHost.Get<Button>(Forms.frmAppointments, "btnConfirm").PerformClick();
 
-                await TestHost.WaitFor(() => (string)Stored("appointments").Single(a => (int)a["id"] == 31)["status"] == "processed");
-                Assert.Equal(startedAt, (string)Stored("appointments").Single(a => (int)a["id"] == 31)["started_at"]);
+                await TestHost.WaitFor(() => (string)TestHost.Stored("appointments").Single(a => (int)a["id"] == 31)["status"] == "processed");
+                Assert.Equal(startedAt, (string)TestHost.Stored("appointments").Single(a => (int)a["id"] == 31)["started_at"]);
                 await TestHost.WaitFor(() => !Appointments.appointmentStatus);
             });
         }
 
         [Fact]
-        public void TaggingTheActivityWithAContactRecordsIt()
+        public void TheMenusTagButtonTagsANewOrIgnoredActivityAndItsTipPointsAtTheForm()
         {
-            var editor = DetectionTests.Named("gedit");
+            var ledger = DetectionTests.Named("ledgerpro");
             TestHost.Ui(async () =>
             {
-                Detection.ForegroundUpdated(editor, IntPtr.Zero, "offer.txt - gedit", editor.MainModule.FileName);
-                Forms.frmTag.ShowForm();
+                Form window = TestHost.Window();
+                Action second = () => Detection.ForegroundUpdated(ledger, window.Handle, "offer - ledgerpro", ledger.MainModule.FileName);
+                for (int seconds = 0; seconds < 3; seconds++)
+                    second();
+                await TestHost.WaitFor(() => Tags.currentActivityTagLoaded);
+                TestHost.Get<Button>(Forms.frmMenu, "btnTag").PerformClick();
                 Assert.True(Forms.frmTag.frmShown);
+
+                Control tipOwner = null;
+                PopupEventHandler popup = (sender, e) => tipOwner = e.AssociatedControl;
+                Tooltip.toolTip.Popup += popup;
+                while (Detection.activityCount < ActiveProcess.Info().ignore_threshold)
+                    second();
+                Tooltip.toolTip.Popup -= popup;
+                Assert.Same(Forms.frmTag, tipOwner);
+
                 ListBox contacts = TestHost.Get<ListBox>(Forms.frmTag, "lstContacts");
                 contacts.SelectedItem = contacts.Items.Cast<ContactObject>().First(c => c.name == "Jansen Bouw");
                 TestHost.Get<Button>(Forms.frmTag, "btnSave").PerformClick();
-
-                await TestHost.WaitFor(() => Detection.currentTagContact != null);
-                Assert.Equal("Jansen Bouw", Detection.currentTagContact.name);
-                Assert.True(Detection.activeProcessRecorded);
+                await TestHost.WaitFor(() => Detection.activeProcessRecorded);
+                JObject tag = TestHost.Stored("tags").Single(t => (string)t["key"] == "native:ledgerpro");
+                Assert.Equal(ContactSuggest.contacts.First(c => c.name == "Jansen Bouw").id, (int)tag["contact_id"]);
                 Assert.False(Forms.frmTag.frmShown);
+
+                // Once ignored, the activity is tagged again with a new tag that records it.
+                TestHost.Get<Button>(Forms.frmMenu, "btnTag").PerformClick();
+                TestHost.Get<Button>(Forms.frmTag, "btnIgnore").PerformClick();
+                await TestHost.WaitFor(() => Detection.currentTagIgnore == true);
+                TestHost.Get<Button>(Forms.frmMenu, "btnTag").PerformClick();
+                contacts.SelectedItem = contacts.Items.Cast<ContactObject>().First(c => c.name == "Bakkerij Smit");
+                TestHost.Get<Button>(Forms.frmTag, "btnSave").PerformClick();
+                await TestHost.WaitFor(() => Detection.activeProcessRecorded);
+                window.Close();
+                Assert.False((bool)TestHost.Stored("tags").Last(t => (string)t["key"] == "native:ledgerpro")["ignored"]);
             });
-            editor.Kill();
+            ledger.Kill();
         }
 
         [Fact]
@@ -137,7 +158,7 @@ namespace GarreRia.Tests
                     await TestHost.WaitFor(() => Detection.currentTagContact?.name == name);
                 }
 
-                JObject tag = Stored("tags").Single(t => (string)t["key"] == "native:abiword");
+                JObject tag = TestHost.Stored("tags").Single(t => (string)t["key"] == "native:abiword");
                 Assert.Equal(50, (int)tag["contact_id"]);
             });
             editor.Kill();
@@ -149,8 +170,7 @@ namespace GarreRia.Tests
             var editor = DetectionTests.Named("mousepad");
             TestHost.Ui(async () =>
             {
-                Form window = new Form { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(50, 50), Size = new System.Drawing.Size(700, 500) };
-                window.Show();
+                Form window = TestHost.Window();
                 Control tipOwner = null;
                 int tips = 0;
                 PopupEventHandler popup = (sender, e) => { tipOwner = e.AssociatedControl; tips++; };

@@ -29,7 +29,7 @@ namespace GarreRia.Tests
             browser.Kill();
         }
 
-        static JObject[] Logs() => TestHost.Api.Collection("logs").Cast<JObject>().ToArray();
+        static JObject[] Logs() => TestHost.Stored("logs");
 
         static bool Logged(string field, string value) => Logs().Any(l => (string)l["content"]["context"][field] == value);
 

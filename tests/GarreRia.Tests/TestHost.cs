@@ -8,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarreRia;
+using Newtonsoft.Json.Linq;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -123,6 +124,25 @@ namespace GarreRia.Tests
         public static void Click(object owner, string handler)
         {
             owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A copy of what the API stand-in holds, taken while no request is changing it.
+        /// </summary>
+        public static JObject[] Stored(string collection)
+        {
+            lock (Api.state)
+                return Api.Collection(collection).Cast<JObject>().ToArray();
+        }
+
+        /// <summary>
+        /// A shown window large enough for the menu to stand beside it.
+        /// </summary>
+        public static Form Window()
+        {
+            Form window = new Form { StartPosition = FormStartPosition.Manual, Location = new System.Drawing.Point(50, 50), Size = new System.Drawing.Size(700, 500) };
+            window.Show();
+            return window;
         }
 
         public static async Task WaitFor(Func<bool> condition, int milliseconds = 10000)
