@@ -101,11 +101,11 @@ namespace GarreRia.Tests
         [Fact]
         public void TheMenusTagButtonTagsANewOrIgnoredActivityAndItsTipPointsAtTheForm()
         {
-            var ledger = DetectionTests.Named("ledgerpro");
+            var invoicer = DetectionTests.Named("invoicer");
             TestHost.Ui(async () =>
             {
                 Form window = TestHost.Window();
-                Action second = () => Detection.ForegroundUpdated(ledger, window.Handle, "offer - ledgerpro", ledger.MainModule.FileName);
+                Action second = () => Detection.ForegroundUpdated(invoicer, window.Handle, "offer - invoicer", invoicer.MainModule.FileName);
                 for (int seconds = 0; seconds < 3; seconds++)
                     second();
                 await TestHost.WaitFor(() => Tags.currentActivityTagLoaded);
@@ -124,7 +124,7 @@ namespace GarreRia.Tests
                 contacts.SelectedItem = contacts.Items.Cast<ContactObject>().First(c => c.name == "Jansen Bouw");
                 TestHost.Get<Button>(Forms.frmTag, "btnSave").PerformClick();
                 await TestHost.WaitFor(() => Detection.activeProcessRecorded);
-                JObject tag = TestHost.Stored("tags").Single(t => (string)t["key"] == "native:ledgerpro");
+                JObject tag = TestHost.Stored("tags").Single(t => (string)t["key"] == "native:invoicer");
                 Assert.Equal(ContactSuggest.contacts.First(c => c.name == "Jansen Bouw").id, (int)tag["contact_id"]);
                 Assert.False(Forms.frmTag.frmShown);
 
@@ -137,9 +137,9 @@ namespace GarreRia.Tests
                 TestHost.Get<Button>(Forms.frmTag, "btnSave").PerformClick();
                 await TestHost.WaitFor(() => Detection.activeProcessRecorded);
                 window.Close();
-                Assert.False((bool)TestHost.Stored("tags").Last(t => (string)t["key"] == "native:ledgerpro")["ignored"]);
+                Assert.False((bool)TestHost.Stored("tags").Last(t => (string)t["key"] == "native:invoicer")["ignored"]);
             });
-            ledger.Kill();
+            invoicer.Kill();
         }
 
         [Fact]
