@@ -40,9 +40,9 @@ namespace GarreRia
             if (transferToken != null)
             {
                 Properties.Settings settings = Properties.Settings.Default;
-                // A failed transfer returns null, which is stored as the token; the check below
-                // then treats it as not empty and tries to load user data with it.
-                settings.token = await TransferTempToken(transferToken);
+                // A failed transfer returns null, which is stored as an empty token, so nobody is
+                // signed in.
+                settings.token = await TransferTempToken(transferToken) ?? "";
                 Properties.Settings.Default.Save();
             }
 
@@ -251,9 +251,12 @@ namespace GarreRia
 
             object responseObject = await Requests.Execute("post", "auth/tokens", body, false, Requests.ResponseType.RESPONSE);
             
-            // The casts assume the response is a string; a non-string response throws here,
-            // outside the try below. The error markers are checked before any attempt to parse a
-            // token.
+            // A request that did not reach the service answers no string. The error markers are
+            // checked before any attempt to parse a token.
+            if (!(responseObject is string))
+            {
+                return "connection_failed";
+            }
             if (((string)responseObject).Contains("UNAUTHENTICATED"))
             {
                 return "wrong_credentials";

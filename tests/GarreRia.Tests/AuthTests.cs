@@ -8,7 +8,7 @@ namespace GarreRia.Tests
     public class AuthTests
     {
         [Fact]
-        public void SignInStoresTokenAndRefusesWrongPassword()
+        public void SignInStoresTokenAndRefusesWrongPasswordOrAnUnreachableService()
         {
             TestHost.Api.SetSubscription("anna@example.com", "timesheets");
             TestHost.SignedOut(async () =>
@@ -18,6 +18,9 @@ namespace GarreRia.Tests
                 TestHost.Get<TextBox>(form, "txtPassword").Text = "wrong";
                 await form.Login();
                 Assert.Equal("Wrong e-mail or password.", TestHost.Get<Label>(form, "lblError").Text);
+
+                Task<string> unreachable = TestHost.Unreachable(() => Auth.LegacyLogin("anna@example.com", "welcome1"));
+                Assert.Equal("connection_failed", await unreachable);
 
                 Assert.Equal("success", await Auth.LegacyLogin("anna@example.com", "welcome1"));
                 Assert.NotEmpty(Auth.token);

@@ -103,6 +103,17 @@ namespace GarreRia.Tests
             finally { Auth.token = session; }
         }
 
+        /// <summary>
+        /// Starts a request while the service's address points at a port nobody listens on.
+        /// </summary>
+        public static T Unreachable<T>(Func<T> request)
+        {
+            string server = Requests.serverUrl;
+            Requests.serverUrl = "http://localhost:" + FreePort() + "/";
+            try { return request(); }
+            finally { Requests.serverUrl = server; }
+        }
+
         public static bool WasOpened(string url)
         {
             return Logs.generalLogs.ToArray().Any(log => log.EndsWith("Open " + url));
