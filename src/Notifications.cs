@@ -147,11 +147,15 @@ namespace GarreRia
         public static void Add(Notification notification)
         {
             // Ids start at 1 and only increase, so an id is never reused after its notice is
-            // removed.
-            idIndex += 1;
-            notification.id = idIndex;
-            notification.created = DateTime.Now;
-            notifications.Add(notification);
+            // removed. Server notices are added from a pool thread, so the list is only touched
+            // under its lock.
+            lock (notifications)
+            {
+                idIndex += 1;
+                notification.id = idIndex;
+                notification.created = DateTime.Now;
+                notifications.Add(notification);
+            }
 
             NotificationsUpdated();
         }
@@ -165,14 +169,17 @@ namespace GarreRia
             if (notificationShown != null || Conditions.GarreRiaFormShown() || SilentMode.silentMode)
             { return; }
 
-            // Get the latest not shown notification from the notifications list
-            foreach (Notification notification in notifications)
+            // Show the first notification not shown yet; the others wait for a later pass. The
+            // lock is not held while the form shows it.
+            Notification next;
+            lock (notifications)
             {
-                if (!notification.shown)
-                {
-                    ShowNotification(notification);
-                    MarkNotificationShown(notification);
-                }
+                next = notifications.Find(notification => !notification.shown);
+            }
+            if (next != null)
+            {
+                ShowNotification(next);
+                MarkNotificationShown(next);
             }
         }
 
@@ -189,18 +196,21 @@ namespace GarreRia
             unreadNotificationCount = 0;
             unshownNotificationCount = 0;
 
-            foreach (Notification notification in notifications)
+            lock (notifications)
             {
-                if (!notification.shown)
+                foreach (Notification notification in notifications)
                 {
-                    unshownNotificationCount += 1;
-                }
+                    if (!notification.shown)
+                    {
+                        unshownNotificationCount += 1;
+                    }
 
-                // A notice counts as unread only once it has been shown and is persistent;
-                // non-persistent ones leave the list when their countdown ends.
-                if (notification.shown && notification.persist)
-                {
-                    unreadNotificationCount += 1;
+                    // A notice counts as unread only once it has been shown and is persistent;
+                    // non-persistent ones leave the list when their countdown ends.
+                    if (notification.shown && notification.persist)
+                    {
+                        unreadNotificationCount += 1;
+                    }
                 }
             }
         }
@@ -210,11 +220,14 @@ namespace GarreRia
         /// </summary>
         public static Notification GetById(int id)
         {
-            foreach (Notification notification in notifications)
+            lock (notifications)
             {
-                if (notification.id == id)
+                foreach (Notification notification in notifications)
                 {
-                    return notification;
+                    if (notification.id == id)
+                    {
+                        return notification;
+                    }
                 }
             }
 
@@ -235,7 +248,8 @@ namespace GarreRia
 
         public static void RemoveNotification(Notification notification)
         {
-            notifications.Remove(notification);
+            lock (notifications)
+                notifications.Remove(notification);
         }
 
         /// <summary>
@@ -274,7 +288,8 @@ namespace GarreRia
         public static void MarkNotificationShown(Notification notification)
         {
             // The notice must already be in the list.
-            notifications[notifications.IndexOf(notification)].shown = true;
+            lock (notifications)
+                notifications[notifications.IndexOf(notification)].shown = true;
         }
 
         public static void ClearCurrentNotification()
@@ -286,7 +301,8 @@ namespace GarreRia
 
         public static void ClearAllNotifications()
         {
-            notifications.Clear();
+            lock (notifications)
+                notifications.Clear();
             NotificationsUpdated();
         }
 

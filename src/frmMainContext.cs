@@ -92,13 +92,17 @@ namespace GarreRia
         public void RenderNotifications()
         {
             // Clear first, because RenderNotification places each row by the current control
-            // count.
-            pnlNotifications.Controls.Clear();
+            // count. The removed rows are disposed with their labels, so their handles are freed.
+            while (pnlNotifications.Controls.Count > 0)
+                pnlNotifications.Controls[0].Dispose();
             label6.Visible = Notifications.notifications.Count == 0;
 
             // Walks the list backwards, so the last item in the list is placed at the top.
-            for (int i = Notifications.notifications.Count-1; i >= 0; i--)
-                RenderNotification(Notifications.notifications[i], Notifications.notifications.Count > 2);
+            lock (Notifications.notifications)
+            {
+                for (int i = Notifications.notifications.Count-1; i >= 0; i--)
+                    RenderNotification(Notifications.notifications[i], Notifications.notifications.Count > 2);
+            }
             
         }
 

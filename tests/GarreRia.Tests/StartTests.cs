@@ -59,7 +59,7 @@ namespace GarreRia.Tests
         }
 
         [Fact]
-        public void SilentModeHoldsANewNotificationUntilItEnds()
+        public void SilentModeHoldsNewNotificationsUntilItEndsThenShowsThemOneByOne()
         {
             TestHost.Ui(async () =>
             {
@@ -67,13 +67,19 @@ namespace GarreRia.Tests
                 Notifications.ClearCurrentNotification();
                 SilentMode.Activate(15);
                 Notification held = new Notification { title = "Held", timeout = 5 };
+                Notification next = new Notification { title = "Next", timeout = 5 };
                 Notifications.Add(held);
+                Notifications.Add(next);
                 Assert.False(held.shown);
 
                 SilentMode.End();
                 Assert.True(held.shown);
                 Assert.True(Forms.frmNotification.Visible);
+                Assert.False(next.shown);
                 Notifications.ActionCallback(held, null);
+                Assert.True(next.shown);
+                Assert.Equal("Next", TestHost.Get<Label>(Forms.frmNotification, "lblTitle").Text);
+                Notifications.ActionCallback(next, null);
             });
         }
 
