@@ -54,20 +54,31 @@ namespace GarreRia
                 code = txtCode.Text
             };
 
-            HttpClient httpClient = new HttpClient
+            HttpStatusCode status = 0;
+            string responseString = null;
+            try
             {
-                DefaultRequestHeaders =
+                using (HttpClient httpClient = new HttpClient
+                {
+                    DefaultRequestHeaders =
                         {
                             { "Authorization", "Bearer " + Auth.token }
                         }
-            };
+                })
+                using (HttpResponseMessage response = await httpClient.PostAsync(Requests.serverUrl + "contacts", new StringContent(new JavaScriptSerializer().Serialize(requestData), System.Text.Encoding.UTF8, "application/json")))
+                {
+                    status = response.StatusCode;
+                    responseString = await response.Content.ReadAsStringAsync();
+                }
+            }
+            catch (Exception ex)
+            {
+                Logs.Log(ex);
+            }
 
-            HttpResponseMessage response = await httpClient.PostAsync(Requests.serverUrl + "contacts", new StringContent(new JavaScriptSerializer().Serialize(requestData), System.Text.Encoding.UTF8, "application/json"));
-            string responseString = await response.Content.ReadAsStringAsync();
-
-            // Only 201 Created counts as success. Any other status shows the error message and
-            // lets the user retry.
-            if (response.StatusCode == HttpStatusCode.Created)
+            // Only 201 Created counts as success. Any other status, or a request that did not
+            // reach the service, shows the error message and lets the user retry.
+            if (status == HttpStatusCode.Created)
             {
                 ContactObject result = JsonConvert.DeserializeObject<ContactObject>(responseString, new JsonApiSerializer.JsonApiSerializerSettings());
 

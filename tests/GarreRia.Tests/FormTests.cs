@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using GarreRia;
 using Newtonsoft.Json.Linq;
@@ -16,7 +17,7 @@ namespace GarreRia.Tests
         }
 
         [Fact]
-        public void NewContactGoesToTheFormThatAskedAndAnEmptyNameIsRefused()
+        public void NewContactGoesToTheFormThatAskedAndAnEmptyNameOrAFailedRequestIsRefused()
         {
             TestHost.Ui(async () =>
             {
@@ -27,14 +28,24 @@ namespace GarreRia.Tests
                 await TestHost.WaitFor(() => contact.IsDisposed);
                 Assert.Equal("Visser Transport", ((ContactObject)TestHost.Get<ComboBox>(Forms.frmWrite, "cmbContact").SelectedItem).name);
 
+                async Task Refused(frmContact refused)
+                {
+                    Form message = null;
+                    await TestHost.WaitFor(() => (message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+                    message?.Close();
+                    await TestHost.WaitFor(() => TestHost.Get<TextBox>(refused, "txtName").Enabled && TestHost.Get<Button>(refused, "btnSave").Enabled);
+                    refused.Close();
+                }
+
                 frmContact empty = new frmContact("", "tagForm");
                 empty.Show();
                 TestHost.Click(empty, "BtnSave_Click");
-                Form message = null;
-                await TestHost.WaitFor(() => (message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
-                message?.Close();
-                await TestHost.WaitFor(() => TestHost.Get<TextBox>(empty, "txtName").Enabled && TestHost.Get<Button>(empty, "btnSave").Enabled);
-                empty.Close();
+                await Refused(empty);
+
+                frmContact unreachable = new frmContact("Visser Transport", "writeForm");
+                unreachable.Show();
+                TestHost.Unreachable(() => { TestHost.Click(unreachable, "BtnSave_Click"); return true; });
+                await Refused(unreachable);
                 Forms.frmWrite.Hide();
             });
         }
