@@ -606,7 +606,7 @@ namespace GarreRia
             }
             else
             {
-                if (mouseOutRecordbuttonCount == 10 && !ignoreMouseInRecordButton)
+                if (mouseOutRecordbuttonCount >= 10 && !ignoreMouseInRecordButton)
                 {
                     Forms.frmTimeline.Hide();
                     mouseOutRecordbuttonCount = 0;
@@ -732,7 +732,7 @@ namespace GarreRia
             Rectangle workingArea = Screen.FromControl(this).WorkingArea;
             // Dropping within 50 px of the bottom of the working area, or below it, snaps the bar
             // to the tray.
-            if (Top > workingArea.Height - 50)
+            if (Top > workingArea.Bottom - 50)
             {
                 stickToIconTray = true;
                 UpdateIconTrayPosition();
