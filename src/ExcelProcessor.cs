@@ -31,7 +31,7 @@ namespace GarreRia
             // Both flags compare against the previous document, so they must be computed before
             // Detection is overwritten.
             var newlyLoaded = incoming.docid != "" && incoming.filename != "" && Detection.detExcelDocId == "" && Detection.detExcelFilename == "";
-            var newFileLoaded = Detection.detExcelFilename == "" && incoming.filename != "";
+            var newFileLoaded = Detection.detExcelFilename != incoming.filename && incoming.filename != "";
 
             // A log is written only when both the doc id and the filename differ.
             if (Detection.detExcelDocId != incoming.docid && Detection.detExcelFilename != incoming.filename)

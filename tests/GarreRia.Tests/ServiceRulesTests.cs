@@ -59,7 +59,7 @@ namespace GarreRia.Tests
         }
 
         [Fact]
-        public void ExcelWritesALogOnlyForAnotherDocumentFromTheRightSource()
+        public void ExcelWritesALogOnlyForAnotherDocumentFromTheRightSourceAndLoadsTheOtherFilesTag()
         {
             TestHost.Ui(async () =>
             {
@@ -74,7 +74,10 @@ namespace GarreRia.Tests
                 Count(4);
                 ExcelProcessor.Process("{\"docid\":\"x1\",\"filename\":\"Budget-v2.xlsx\"}", "web");
                 Count(4);
+                Detection.currentTagIgnore = true;
                 ExcelProcessor.Process("{\"docid\":\"x2\",\"filename\":\"Plan.xlsx\"}", "web");
+                // The other spreadsheet's own tag is loaded in place of the ignored one.
+                await TestHost.WaitFor(() => Detection.currentTagIgnore == false);
                 await TestHost.WaitFor(() => Logged("filename", "Budget-v2.xlsx"));
                 Assert.False(Logged("filename", "Budget.xlsx"));
                 Detection.webActivityType = WebActivityType.UNKNOWN;
