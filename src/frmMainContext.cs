@@ -323,7 +323,7 @@ namespace GarreRia
         private async Task CheckUpdate(bool forceUpdate)
         {
             // Only a negative result shows a message here.
-            bool result = await VersionCheck.CheckForNewVersion();
+            bool result = await VersionCheck.CheckForNewVersion(forceUpdate);
             if (!result)
                 MessageBox.Show(Translation.Get("NO_UPDATE_AVAILABLE", translationResource));
         }
