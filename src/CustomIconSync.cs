@@ -66,8 +66,10 @@ namespace GarreRia
                 // path is skipped.
                 if (url_extension != ".png" && url_extension != ".ico") { return; } // Unsupported image format
 
-                // Add detected identifier to synced icons-list
-                syncedIcons.Add(identifier);
+                // Add detected identifier to synced icons-list; the save timer reads it from a
+                // pool thread, so it is changed under its lock.
+                lock (syncedIcons)
+                    syncedIcons.Add(identifier);
 
                 byte[] data;
                 using (WebClient wc = new WebClient())
@@ -79,10 +81,12 @@ namespace GarreRia
                 // bytes.
                 if (url_extension == ".ico")
                 {
-                    Icon ico = new Icon(iconStream);
-                    Bitmap bm = CustomIconSync.FromIconToBitmap(ico);
-                    iconStream = new MemoryStream();
-                    bm.Save(iconStream, ImageFormat.Png);
+                    using (Icon ico = new Icon(iconStream))
+                    using (Bitmap bm = CustomIconSync.FromIconToBitmap(ico))
+                    {
+                        iconStream = new MemoryStream();
+                        bm.Save(iconStream, ImageFormat.Png);
+                    }
                 }
 
                 UploadIcon("web", identifier, iconStream);
@@ -103,21 +107,23 @@ namespace GarreRia
             // Export active process icon
             try
             {
-                Icon mainIcon = CustomIconSync.IconFromFilePath(Detection.activeProcessLocation);
-                Bitmap bitmap = FromIconToBitmap(mainIcon);
-                // The colour of the top-left pixel becomes transparent everywhere in the image,
-                // which covers icons drawn on a solid background.
-                bitmap.MakeTransparent(bitmap.GetPixel(0, 0));
-
                 MemoryStream iconStream = new MemoryStream();
-                bitmap.Save(iconStream, ImageFormat.Png);
+                using (Icon mainIcon = CustomIconSync.IconFromFilePath(Detection.activeProcessLocation))
+                using (Bitmap bitmap = FromIconToBitmap(mainIcon))
+                {
+                    // The colour of the top-left pixel becomes transparent everywhere in the
+                    // image, which covers icons drawn on a solid background.
+                    bitmap.MakeTransparent(bitmap.GetPixel(0, 0));
+                    bitmap.Save(iconStream, ImageFormat.Png);
+                }
 
                 // Construct identifier
                 string identifierTitle = Detection.activeProcessName.Replace(" ", "_");
                 UploadIcon("native", identifierTitle, iconStream);
 
                 // Add to synced icons
-                syncedIcons.Add(Detection.activeProcessName);
+                lock (syncedIcons)
+                    syncedIcons.Add(Detection.activeProcessName);
             }
             catch { }
         }
@@ -167,7 +173,10 @@ namespace GarreRia
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(syncListLocation));
-                File.WriteAllText(syncListLocation, new JavaScriptSerializer().Serialize(syncedIcons));
+                string serialized;
+                lock (syncedIcons)
+                    serialized = new JavaScriptSerializer().Serialize(syncedIcons);
+                File.WriteAllText(syncListLocation, serialized);
             }
             catch { }
         }

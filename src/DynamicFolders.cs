@@ -26,9 +26,10 @@ namespace GarreRia
             int counter = 0;
             try
             {
+                // Each term's connection and command are disposed when its search ends.
                 foreach (string folderName in new string[] { "Klanten", "Projecten", "Projects", "Clients", "Dossiers" })
+                using (OleDbConnection objConnection = new OleDbConnection("Provider=Search.CollatorDSO;Extended Properties=\"Application=Windows\""))
                 {
-                    OleDbConnection objConnection = new OleDbConnection("Provider=Search.CollatorDSO;Extended Properties=\"Application=Windows\"");
                     // The LIKE pattern matches the term anywhere in the folder name, such as "Oude
                     // Klanten".
                     string strQuery = "SELECT System.ItemUrl FROM SystemIndex WHERE System.ItemType = 'Directory' AND System.Itemname LIKE '%" + folderName + "%' ";
@@ -36,7 +37,7 @@ namespace GarreRia
 
                     // Create OLE DB Command object and 
                     // set its properties
-                    OleDbCommand objCommand = new OleDbCommand(strQuery, objConnection);
+                    using (OleDbCommand objCommand = new OleDbCommand(strQuery, objConnection))
                     // Execute the Query
                     using (OleDbDataReader objReader = objCommand.ExecuteReader())
                     {

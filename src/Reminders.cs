@@ -38,6 +38,7 @@ namespace GarreRia
         /// DateTime.Now makes that reminder eligible on the first tick.
         /// </summary>
         private static DateTime nextBookReminder = DateTime.Now.AddMinutes(5);
+        private static DateTime nextBookCurrentDayReminder = DateTime.Now;
         private static DateTime nextUnsupportedBrowserReminder = DateTime.Now;
         private static DateTime nextConnectOfficeReminder = DateTime.Now;
         private static DateTime nextTimeWriteDetectedReminder = DateTime.Now;
@@ -890,9 +891,9 @@ namespace GarreRia
         }
 
         /// <summary>
-        /// Fires only during the exact second hh:mm:00 that matches the configured time. A tick
-        /// that lands late by a second misses that day's reminder. A time that cannot be parsed is
-        /// swallowed by the empty catch.
+        /// Fires once a day, on the first tick within the configured minute hh:mm, so a tick that
+        /// lands late by a second still reminds. A time that cannot be parsed is swallowed by the
+        /// empty catch.
         /// </summary>
         private static void BookCurrentDay()
         {
@@ -916,8 +917,9 @@ namespace GarreRia
                     {
                         if (rtime.Minute == DateTime.Now.Minute)
                         {
-                            if (DateTime.Now.Second == 0)
+                            if (DateTime.Now >= nextBookCurrentDayReminder)
                             {
+                                nextBookCurrentDayReminder = DateTime.Today.AddDays(1);
                                 generalReminderThreshold = DateTime.Now.AddMinutes(15);
 
                                 NotificationAction bookNotificationClicked = new NotificationAction();

@@ -124,7 +124,7 @@ namespace GarreRia
 
             if (control is ContextMenuStrip)
             {
-                foreach (ToolStripMenuItem item in control.Controls)
+                foreach (ToolStripItem item in ((ContextMenuStrip)control).Items)
                 {
                     item.Text = Get(item.Text, resource);
                 }
