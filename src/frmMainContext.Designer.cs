@@ -34,7 +34,7 @@ namespace GarreRia
             this.btnSettings = new System.Windows.Forms.Button();
             this.btnSupport = new System.Windows.Forms.Button();
             this.btnAction = new System.Windows.Forms.Button();
-            this.pictureBox3 = new System.Windows.Forms.PictureBox();
+            this.pctButtonbar = new System.Windows.Forms.PictureBox();
             this.lblTrial = new System.Windows.Forms.Label();
             this.pnlHeader = new System.Windows.Forms.Panel();
             this.lblDebug = new System.Windows.Forms.Label();
@@ -52,7 +52,7 @@ namespace GarreRia
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.uitloggenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.afsluitenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.label6 = new System.Windows.Forms.Label();
+            this.lblNoNotifications = new System.Windows.Forms.Label();
             this.cntxtNotification = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.action1 = new System.Windows.Forms.ToolStripMenuItem();
             this.action2 = new System.Windows.Forms.ToolStripMenuItem();
@@ -60,13 +60,13 @@ namespace GarreRia
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.btnRemoveNotifcation = new System.Windows.Forms.ToolStripMenuItem();
             this.cntxtSilent = new System.Windows.Forms.ContextMenuStrip(this.components);
-            this.minToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.minToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.uurToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.uurToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
-            this.uurToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.dur15MinToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dur30MinToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dur1HourToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dur2HoursToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.dur3HoursToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.pnlContainer.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pctButtonbar)).BeginInit();
             this.pnlHeader.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.btnSilentMode)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnClearNotifications)).BeginInit();
@@ -86,7 +86,7 @@ namespace GarreRia
             this.pnlContainer.Controls.Add(this.btnSettings);
             this.pnlContainer.Controls.Add(this.btnSupport);
             this.pnlContainer.Controls.Add(this.btnAction);
-            this.pnlContainer.Controls.Add(this.pictureBox3);
+            this.pnlContainer.Controls.Add(this.pctButtonbar);
             this.pnlContainer.Controls.Add(this.lblTrial);
             this.pnlContainer.Controls.Add(this.pnlHeader);
             this.pnlContainer.Location = new System.Drawing.Point(0, 0);
@@ -163,15 +163,15 @@ namespace GarreRia
             this.btnAction.UseVisualStyleBackColor = false;
             this.btnAction.Click += new System.EventHandler(this.btnWebportal_Click);
             // 
-            // pictureBox3
+            // pctButtonbar
             // 
-            this.pictureBox3.Image = global::GarreRia.Properties.Resources.buttonbar_bg;
-            this.pictureBox3.Location = new System.Drawing.Point(0, 284);
-            this.pictureBox3.Name = "pictureBox3";
-            this.pictureBox3.Size = new System.Drawing.Size(238, 76);
-            this.pictureBox3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.pictureBox3.TabIndex = 68;
-            this.pictureBox3.TabStop = false;
+            this.pctButtonbar.Image = global::GarreRia.Properties.Resources.buttonbar_bg;
+            this.pctButtonbar.Location = new System.Drawing.Point(0, 284);
+            this.pctButtonbar.Name = "pctButtonbar";
+            this.pctButtonbar.Size = new System.Drawing.Size(238, 76);
+            this.pctButtonbar.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pctButtonbar.TabIndex = 68;
+            this.pctButtonbar.TabStop = false;
             // 
             // lblTrial
             // 
@@ -361,18 +361,18 @@ namespace GarreRia
             this.afsluitenToolStripMenuItem.Text = "EXIT";
             this.afsluitenToolStripMenuItem.Click += new System.EventHandler(this.afsluitenToolStripMenuItem_Click);
             // 
-            // label6
+            // lblNoNotifications
             // 
-            this.label6.BackColor = System.Drawing.Color.White;
-            this.label6.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.label6.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(140)))), ((int)(((byte)(172)))), ((int)(((byte)(210)))));
-            this.label6.Location = new System.Drawing.Point(21, 158);
-            this.label6.Margin = new System.Windows.Forms.Padding(1, 0, 1, 0);
-            this.label6.Name = "label6";
-            this.label6.Size = new System.Drawing.Size(198, 20);
-            this.label6.TabIndex = 45;
-            this.label6.Text = "NO_NOTIFICATIONS";
-            this.label6.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            this.lblNoNotifications.BackColor = System.Drawing.Color.White;
+            this.lblNoNotifications.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblNoNotifications.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(140)))), ((int)(((byte)(172)))), ((int)(((byte)(210)))));
+            this.lblNoNotifications.Location = new System.Drawing.Point(21, 158);
+            this.lblNoNotifications.Margin = new System.Windows.Forms.Padding(1, 0, 1, 0);
+            this.lblNoNotifications.Name = "lblNoNotifications";
+            this.lblNoNotifications.Size = new System.Drawing.Size(198, 20);
+            this.lblNoNotifications.TabIndex = 45;
+            this.lblNoNotifications.Text = "NO_NOTIFICATIONS";
+            this.lblNoNotifications.TextAlign = System.Drawing.ContentAlignment.TopCenter;
             // 
             // cntxtNotification
             // 
@@ -421,48 +421,48 @@ namespace GarreRia
             // cntxtSilent
             // 
             this.cntxtSilent.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.minToolStripMenuItem,
-            this.minToolStripMenuItem1,
-            this.uurToolStripMenuItem,
-            this.uurToolStripMenuItem1,
-            this.uurToolStripMenuItem2});
-            this.cntxtSilent.Name = "contextMenuStrip1";
+            this.dur15MinToolStripMenuItem,
+            this.dur30MinToolStripMenuItem,
+            this.dur1HourToolStripMenuItem,
+            this.dur2HoursToolStripMenuItem,
+            this.dur3HoursToolStripMenuItem});
+            this.cntxtSilent.Name = "cntxtSilent";
             this.cntxtSilent.Size = new System.Drawing.Size(153, 114);
             // 
-            // minToolStripMenuItem
+            // dur15MinToolStripMenuItem
             // 
-            this.minToolStripMenuItem.Name = "minToolStripMenuItem";
-            this.minToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.minToolStripMenuItem.Text = "DUR_15_MIN";
-            this.minToolStripMenuItem.Click += new System.EventHandler(this.minToolStripMenuItem_Click);
+            this.dur15MinToolStripMenuItem.Name = "dur15MinToolStripMenuItem";
+            this.dur15MinToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.dur15MinToolStripMenuItem.Text = "DUR_15_MIN";
+            this.dur15MinToolStripMenuItem.Click += new System.EventHandler(this.minToolStripMenuItem_Click);
             // 
-            // minToolStripMenuItem1
+            // dur30MinToolStripMenuItem
             // 
-            this.minToolStripMenuItem1.Name = "minToolStripMenuItem1";
-            this.minToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
-            this.minToolStripMenuItem1.Text = "DUR_30_MIN";
-            this.minToolStripMenuItem1.Click += new System.EventHandler(this.minToolStripMenuItem1_Click);
+            this.dur30MinToolStripMenuItem.Name = "dur30MinToolStripMenuItem";
+            this.dur30MinToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.dur30MinToolStripMenuItem.Text = "DUR_30_MIN";
+            this.dur30MinToolStripMenuItem.Click += new System.EventHandler(this.dur30MinToolStripMenuItem_Click);
             // 
-            // uurToolStripMenuItem
+            // dur1HourToolStripMenuItem
             // 
-            this.uurToolStripMenuItem.Name = "uurToolStripMenuItem";
-            this.uurToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
-            this.uurToolStripMenuItem.Text = "DUR_1_HOUR";
-            this.uurToolStripMenuItem.Click += new System.EventHandler(this.uurToolStripMenuItem_Click);
+            this.dur1HourToolStripMenuItem.Name = "dur1HourToolStripMenuItem";
+            this.dur1HourToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.dur1HourToolStripMenuItem.Text = "DUR_1_HOUR";
+            this.dur1HourToolStripMenuItem.Click += new System.EventHandler(this.uurToolStripMenuItem_Click);
             // 
-            // uurToolStripMenuItem1
+            // dur2HoursToolStripMenuItem
             // 
-            this.uurToolStripMenuItem1.Name = "uurToolStripMenuItem1";
-            this.uurToolStripMenuItem1.Size = new System.Drawing.Size(152, 22);
-            this.uurToolStripMenuItem1.Text = "DUR_2_HOURS";
-            this.uurToolStripMenuItem1.Click += new System.EventHandler(this.uurToolStripMenuItem1_Click);
+            this.dur2HoursToolStripMenuItem.Name = "dur2HoursToolStripMenuItem";
+            this.dur2HoursToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.dur2HoursToolStripMenuItem.Text = "DUR_2_HOURS";
+            this.dur2HoursToolStripMenuItem.Click += new System.EventHandler(this.uurToolStripMenuItem1_Click);
             // 
-            // uurToolStripMenuItem2
+            // dur3HoursToolStripMenuItem
             // 
-            this.uurToolStripMenuItem2.Name = "uurToolStripMenuItem2";
-            this.uurToolStripMenuItem2.Size = new System.Drawing.Size(152, 22);
-            this.uurToolStripMenuItem2.Text = "DUR_3_HOURS";
-            this.uurToolStripMenuItem2.Click += new System.EventHandler(this.uurToolStripMenuItem2_Click);
+            this.dur3HoursToolStripMenuItem.Name = "dur3HoursToolStripMenuItem";
+            this.dur3HoursToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+            this.dur3HoursToolStripMenuItem.Text = "DUR_3_HOURS";
+            this.dur3HoursToolStripMenuItem.Click += new System.EventHandler(this.uurToolStripMenuItem2_Click);
             // 
             // frmMainContext
             // 
@@ -470,7 +470,7 @@ namespace GarreRia
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.Red;
             this.ClientSize = new System.Drawing.Size(240, 371);
-            this.Controls.Add(this.label6);
+            this.Controls.Add(this.lblNoNotifications);
             this.Controls.Add(this.pctArrow);
             this.Controls.Add(this.pnlContainer);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -482,7 +482,7 @@ namespace GarreRia
             this.TransparencyKey = System.Drawing.Color.Red;
             this.Load += new System.EventHandler(this.frmMainContext_Load);
             this.pnlContainer.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pctButtonbar)).EndInit();
             this.pnlHeader.ResumeLayout(false);
             this.pnlHeader.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.btnSilentMode)).EndInit();
@@ -512,8 +512,8 @@ namespace GarreRia
         public System.Windows.Forms.PictureBox btnClose;
         public System.Windows.Forms.Button btnSettings;
         private System.Windows.Forms.Label lblTrial;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.PictureBox pictureBox3;
+        private System.Windows.Forms.Label lblNoNotifications;
+        private System.Windows.Forms.PictureBox pctButtonbar;
         private System.Windows.Forms.ToolStripMenuItem notitieMakenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem instellingenToolStripMenuItem;
         public System.Windows.Forms.Panel pnlNotifications;
@@ -528,11 +528,11 @@ namespace GarreRia
         private System.Windows.Forms.Label lblSilentMode;
         private System.Windows.Forms.Label lblNotificationTooltip;
         private System.Windows.Forms.ContextMenuStrip cntxtSilent;
-        private System.Windows.Forms.ToolStripMenuItem minToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem minToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem uurToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem uurToolStripMenuItem1;
-        private System.Windows.Forms.ToolStripMenuItem uurToolStripMenuItem2;
+        private System.Windows.Forms.ToolStripMenuItem dur15MinToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dur30MinToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dur1HourToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dur2HoursToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dur3HoursToolStripMenuItem;
         private System.Windows.Forms.Label lblDebug;
     }
 }

@@ -95,7 +95,7 @@ namespace GarreRia
             // count. The removed rows are disposed with their labels, so their handles are freed.
             while (pnlNotifications.Controls.Count > 0)
                 pnlNotifications.Controls[0].Dispose();
-            label6.Visible = Notifications.notifications.Count == 0;
+            lblNoNotifications.Visible = Notifications.notifications.Count == 0;
 
             // Walks the list backwards, so the last item in the list is placed at the top.
             lock (Notifications.notifications)
@@ -467,7 +467,7 @@ namespace GarreRia
             ActivateSilentMode(15);
         }
 
-        private void minToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void dur30MinToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ActivateSilentMode(30);
         }
