@@ -61,7 +61,7 @@ namespace GarreRia
             // 
             this.tmrProcessDetection.Enabled = true;
             this.tmrProcessDetection.Interval = 1000;
-            this.tmrProcessDetection.Tick += new System.EventHandler(this.timer1_Tick);
+            this.tmrProcessDetection.Tick += new System.EventHandler(this.tmrProcessDetection_Tick);
             // 
             // btnSettings
             // 

@@ -99,7 +99,7 @@ namespace GarreRia
             FormEntered();
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void tmrProcessDetection_Tick(object sender, EventArgs e)
         {
             GC.Collect();
             Detection.Run();
@@ -167,7 +167,7 @@ namespace GarreRia
             Forms.frmWrite.Hide();
             Forms.frmAppointments.Hide();
             Forms.frmMainContext.Hide();
-            Forms.frmTimeline.Hideform();
+            Forms.frmTimeline.HideForm();
             Forms.frmOnboardingReminder.Hide();
 
             // The phone call form stays open while a manual phone call is running.

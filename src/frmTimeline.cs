@@ -33,7 +33,7 @@ namespace GarreRia
             }
         }
 
-        public void Hideform()
+        public void HideForm()
         {
             Hide();
         }
