@@ -120,7 +120,7 @@ namespace GarreRia
             // a vertical bar.
             var notificationWidth = condensedWidth ? 200 : 214;
 
-            var tmr = new Panel()
+            var row = new Panel()
             {
                 BackColor = Color.FromArgb(240, 241, 251),
                 Location = new Point(12, posY),
@@ -164,15 +164,15 @@ namespace GarreRia
                 Cursor = Cursors.Hand
             };
 
-            tmr.Controls.Add(lblTitle);
-            tmr.Controls.Add(lblSubtitle);
-            tmr.Controls.Add(lblHour);
+            row.Controls.Add(lblTitle);
+            row.Controls.Add(lblSubtitle);
+            row.Controls.Add(lblHour);
 
-            pnlNotifications.Controls.Add(tmr);
+            pnlNotifications.Controls.Add(row);
 
             // The panel and all three labels take the click, so a press anywhere on the row opens
             // its menu.
-            tmr.MouseDown += new MouseEventHandler(this.OnItemClick);
+            row.MouseDown += new MouseEventHandler(this.OnItemClick);
             lblTitle.MouseDown += new MouseEventHandler(this.OnItemClick);
             lblSubtitle.MouseDown += new MouseEventHandler(this.OnItemClick);
             lblHour.MouseDown += new MouseEventHandler(this.OnItemClick);
@@ -216,9 +216,9 @@ namespace GarreRia
 
             // e.Location is relative to the clicked control, while Show places the menu relative
             // to this form, so the point is moved down a fixed 120 px.
-            var tmrPass = e.Location;
-            tmrPass.Y += 120;
-            cntxtNotification.Show(this, tmrPass);
+            var menuLocation = e.Location;
+            menuLocation.Y += 120;
+            cntxtNotification.Show(this, menuLocation);
 
         }
 
@@ -395,11 +395,11 @@ namespace GarreRia
 
         private void btnSettings_MouseDown(object sender, MouseEventArgs e)
         {
-            var tmr = e.Location;
+            var menuLocation = e.Location;
             // The press point is relative to the button, so its Top and a 30 px drop are added to
             // open the menu under it.
-            tmr.Y += btnSettings.Top + 30;
-            cntxtMore.Show(this, tmr);
+            menuLocation.Y += btnSettings.Top + 30;
+            cntxtMore.Show(this, menuLocation);
         }
 
         private void instellingenToolStripMenuItem_Click_1(object sender, EventArgs e)
@@ -502,10 +502,10 @@ namespace GarreRia
 
         private void btnSilentMode_MouseDown(object sender, MouseEventArgs e)
         {
-            var tmrPass = e.Location;
-            tmrPass.Y += btnSilentMode.Top + 30;
-            tmrPass.X += btnSilentMode.Left;
-            cntxtSilent.Show(this, tmrPass);
+            var menuLocation = e.Location;
+            menuLocation.Y += btnSilentMode.Top + 30;
+            menuLocation.X += btnSilentMode.Left;
+            cntxtSilent.Show(this, menuLocation);
         }
 
         private void btnSilentMode_Click(object sender, EventArgs e)
