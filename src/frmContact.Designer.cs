@@ -68,7 +68,7 @@ namespace GarreRia
             this.lblTitle.Size = new System.Drawing.Size(95, 13);
             this.lblTitle.TabIndex = 3;
             this.lblTitle.Text = "CONTACT_NAME";
-            this.lblTitle.Click += new System.EventHandler(this.label1_Click);
+            this.lblTitle.Click += new System.EventHandler(this.lblTitle_Click);
             // 
             // btnInfo
             // 

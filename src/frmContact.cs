@@ -163,7 +163,7 @@ namespace GarreRia
 
         }
 
-        private void label1_Click(object sender, EventArgs e)
+        private void lblTitle_Click(object sender, EventArgs e)
         {
 
         }

@@ -434,7 +434,7 @@ namespace GarreRia
             this.dur15MinToolStripMenuItem.Name = "dur15MinToolStripMenuItem";
             this.dur15MinToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.dur15MinToolStripMenuItem.Text = "DUR_15_MIN";
-            this.dur15MinToolStripMenuItem.Click += new System.EventHandler(this.minToolStripMenuItem_Click);
+            this.dur15MinToolStripMenuItem.Click += new System.EventHandler(this.dur15MinToolStripMenuItem_Click);
             // 
             // dur30MinToolStripMenuItem
             // 
@@ -448,21 +448,21 @@ namespace GarreRia
             this.dur1HourToolStripMenuItem.Name = "dur1HourToolStripMenuItem";
             this.dur1HourToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.dur1HourToolStripMenuItem.Text = "DUR_1_HOUR";
-            this.dur1HourToolStripMenuItem.Click += new System.EventHandler(this.uurToolStripMenuItem_Click);
+            this.dur1HourToolStripMenuItem.Click += new System.EventHandler(this.dur1HourToolStripMenuItem_Click);
             // 
             // dur2HoursToolStripMenuItem
             // 
             this.dur2HoursToolStripMenuItem.Name = "dur2HoursToolStripMenuItem";
             this.dur2HoursToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.dur2HoursToolStripMenuItem.Text = "DUR_2_HOURS";
-            this.dur2HoursToolStripMenuItem.Click += new System.EventHandler(this.uurToolStripMenuItem1_Click);
+            this.dur2HoursToolStripMenuItem.Click += new System.EventHandler(this.dur2HoursToolStripMenuItem_Click);
             // 
             // dur3HoursToolStripMenuItem
             // 
             this.dur3HoursToolStripMenuItem.Name = "dur3HoursToolStripMenuItem";
             this.dur3HoursToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
             this.dur3HoursToolStripMenuItem.Text = "DUR_3_HOURS";
-            this.dur3HoursToolStripMenuItem.Click += new System.EventHandler(this.uurToolStripMenuItem2_Click);
+            this.dur3HoursToolStripMenuItem.Click += new System.EventHandler(this.dur3HoursToolStripMenuItem_Click);
             // 
             // frmMainContext
             // 

@@ -462,7 +462,7 @@ namespace GarreRia
             RenderNotifications();
         }
 
-        private void minToolStripMenuItem_Click(object sender, EventArgs e)
+        private void dur15MinToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ActivateSilentMode(15);
         }
@@ -472,17 +472,17 @@ namespace GarreRia
             ActivateSilentMode(30);
         }
 
-        private void uurToolStripMenuItem_Click(object sender, EventArgs e)
+        private void dur1HourToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ActivateSilentMode(60);
         }
 
-        private void uurToolStripMenuItem1_Click(object sender, EventArgs e)
+        private void dur2HoursToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ActivateSilentMode(120);
         }
 
-        private void uurToolStripMenuItem2_Click(object sender, EventArgs e)
+        private void dur3HoursToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ActivateSilentMode(180);
         }
