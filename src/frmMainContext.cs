@@ -95,11 +95,11 @@ namespace GarreRia
             // count. The removed rows are disposed with their labels, so their handles are freed.
             while (pnlNotifications.Controls.Count > 0)
                 pnlNotifications.Controls[0].Dispose();
-            lblNoNotifications.Visible = Notifications.notifications.Count == 0;
 
             // Walks the list backwards, so the last item in the list is placed at the top.
             lock (Notifications.notifications)
             {
+                lblNoNotifications.Visible = Notifications.notifications.Count == 0;
                 for (int i = Notifications.notifications.Count-1; i >= 0; i--)
                     RenderNotification(Notifications.notifications[i], Notifications.notifications.Count > 2);
             }
